@@ -172,8 +172,9 @@ namespace ZALSARIX.SecureSeven.AppCommon
                 smtp.Host = this.mstrMailServer;
                 smtp.Port = this.mintPort;
                 // With a one-millisecond idle time the pooled connection is dropped almost at
-                // once, so each Send opens a fresh connection to the server.
-                smtp.ServicePoint.MaxIdleTime = 1;
+                // once, so each Send opens a fresh connection to the server. Mono's SmtpClient has
+                // no ServicePoint (it throws NotImplementedException) and never pools connections.
+                try { smtp.ServicePoint.MaxIdleTime = 1; } catch (NotImplementedException) { }
                 // Credentials and SSL are both keyed on the user name. With an empty user the mail
                 // goes out unauthenticated and unencrypted, whatever AuthSslUse says.
                 if (!string.IsNullOrEmpty(this.mstrMailUser))

@@ -129,7 +129,7 @@ namespace ZALSARIX.SecureSeven.AppCommon
                 // here. The path may not exist yet.
                 this.mstrTempDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "Temp";
                 // 情報処理システム関連情報を取得
-                reg_key = @"SOFTWARE\TaldeDex\Env";
+                reg_key = @"SOFTWARE\ZalsarixSoft\Env";
                 reg_value = "LogDir_Ver2";
                 this.mstrLogDir = (string)RegAcc.EntryGet(SysConst.EBaseKey.LOCAL_MACHINE, reg_key, reg_value, "");
                 // Both an empty value and a missing value fall back to a Log folder beside the
@@ -212,6 +212,11 @@ namespace ZALSARIX.SecureSeven.AppCommon
                 this.mintPrintTime = (Int32)RegAcc.EntryGet(SysConst.EBaseKey.LOCAL_MACHINE, reg_key, reg_value, 0);
                 reg_value = "ErrListCsv";
                 this.mstrErrListFile = (string)RegAcc.EntryGet(SysConst.EBaseKey.LOCAL_MACHINE, reg_key, reg_value, "");
+                // 未設定の場合は実行アセンブリと同じフォルダの ErrList.csv とする
+                if (string.IsNullOrEmpty(this.mstrErrListFile))
+                {
+                    this.mstrErrListFile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + Path.DirectorySeparatorChar + "ErrList.csv";
+                }
                 reg_value = "DspKeyUse";
                 this.mblnDspKeyUse = ((Int32)RegAcc.EntryGet(SysConst.EBaseKey.LOCAL_MACHINE, reg_key, reg_value, 0) == 1 ? true : false);
                 reg_value = "BatKeyUse";
@@ -219,7 +224,7 @@ namespace ZALSARIX.SecureSeven.AppCommon
                 reg_value = "SendMail";
                 this.mblnSendMail = ((Int32)RegAcc.EntryGet(SysConst.EBaseKey.LOCAL_MACHINE, reg_key, reg_value, 0) == 1 ? true : false);
                 // 情報処理デフォルト情報を取得
-                reg_key = @"SOFTWARE\TaldeDex\Default";
+                reg_key = @"SOFTWARE\ZalsarixSoft\Default";
                 reg_value = "DeleteFile1";
                 this.mblnDeleteFileCode = ((Int32)RegAcc.EntryGet(SysConst.EBaseKey.LOCAL_MACHINE, reg_key, reg_value, 0) == 1 ? true : false);
                 reg_value = "DeleteFile2";
@@ -237,7 +242,7 @@ namespace ZALSARIX.SecureSeven.AppCommon
                 reg_value = "UpdateFile";
                 this.mblnUpdateFile = ((Int32)RegAcc.EntryGet(SysConst.EBaseKey.LOCAL_MACHINE, reg_key, reg_value, 0) == 1 ? true : false);
                 // シリアルNoの処理
-                reg_key = @"SOFTWARE\TaldeDex";
+                reg_key = @"SOFTWARE\ZalsarixSoft";
                 reg_value = "SerialNo_Ver2";
                 // An empty serial number, whether missing or blank, is what later marks the copy
                 // as a trial.
@@ -263,7 +268,7 @@ namespace ZALSARIX.SecureSeven.AppCommon
                     this.mstrTimeKey = "";
                 }
                 // メール送信情報を取得する
-                reg_key = @"SOFTWARE\TaldeDex\Service";
+                reg_key = @"SOFTWARE\ZalsarixSoft\Service";
                 reg_value = "Domain";
                 // These service credentials are read from the Service key, apart from the Mail
                 // key. Only the password is stored encoded.
@@ -289,7 +294,7 @@ namespace ZALSARIX.SecureSeven.AppCommon
                 {
                     mstrPriPassword = "";
                 }
-                reg_key = @"SOFTWARE\TaldeDex\Mail";
+                reg_key = @"SOFTWARE\ZalsarixSoft\Mail";
                 reg_value = "Server";
                 mstrMailServer = (string)RegAcc.EntryGet(SysConst.EBaseKey.LOCAL_MACHINE, reg_key, reg_value, "");
                 reg_value = "Port";
@@ -346,7 +351,7 @@ namespace ZALSARIX.SecureSeven.AppCommon
                     if (!string.IsNullOrEmpty(mstrTimeKey))
                     {
                         // タイムキーを消してレジストリを編集する
-                        RegAcc.EntryDelete(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\TaldeDex", "TimeKey_Ver2");
+                        RegAcc.EntryDelete(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft", "TimeKey_Ver2");
                         mstrTimeKey = "";
                     }
                     mblnTrial = false;
