@@ -105,7 +105,7 @@ namespace Secure7.Tests
                 rep.SaveTmpFile(csv, new ErrorInfo("バッチ暗号処理", "一件目のエラー", "/in/a.txt", "/out", 16));
                 rep.SaveTmpFile(csv, new ErrorInfo("バッチ復号処理", "二件目のエラー", "/in/b.s7f", "/out", 20));
                 Assert.Equal(3, File.ReadAllLines(csv, Encoding.GetEncoding("Shift_JIS")).Length);
-                string text = PdfPrinter.PrintAndRead(() => rep.PrintReportFile(csv, PdfPrinter.Name), 2);
+                string text = PdfPrinter.PrintAndRead(() => rep.PrintReportFile(csv, PdfPrinter.Name), "一件目のエラー", "二件目のエラー");
                 Assert.Contains("一件目のエラー", text);
                 Assert.Contains("二件目のエラー", text);
                 Assert.Contains("/in/b.s7f", text);

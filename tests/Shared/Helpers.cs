@@ -24,28 +24,33 @@ namespace Secure7.Tests
             return Directory.Exists(OutDir) ? Directory.GetFiles(OutDir, "*.pdf") : new string[0];
         }
 
-        /// <summary>新しく出力された PDF を count 件待ち、その文字を返す</summary>
-        internal static string WaitNew(string[] before, int count)
+        /// <summary>before の後に出力された PDF の文字</summary>
+        internal static string ReadNew(string[] before)
         {
-            string[] added = null;
-            TestEnv.WaitFor(() => (added = List().Except(before).ToArray()).Length >= count, 90);
-            Thread.Sleep(2000);
             StringBuilder sb = new StringBuilder();
-            foreach (string pdf in added)
+            foreach (string pdf in List().Except(before))
             {
                 Process p = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -")
-                    { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 });
+                    { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, StandardOutputEncoding = Encoding.UTF8 });
                 sb.Append(p.StandardOutput.ReadToEnd());
                 p.WaitForExit();
             }
             return sb.ToString();
         }
 
-        internal static string PrintAndRead(Action print, int count)
+        /// <summary>新しい PDF に expected が全て現れるまで待ち、その文字を返す</summary>
+        internal static string WaitText(string[] before, params string[] expected)
+        {
+            string text = string.Empty;
+            TestEnv.WaitFor(() => { text = ReadNew(before); return expected.All(text.Contains); }, 90);
+            return text;
+        }
+
+        internal static string PrintAndRead(Action print, params string[] expected)
         {
             string[] before = List();
             print();
-            return WaitNew(before, count);
+            return WaitText(before, expected);
         }
     }
 
