@@ -80,7 +80,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                 // パラメータチェック
                 result = this.CheckParam(comLine);
-                if (result.RetValue == ProcResult.EResult.Danger)
+                if (result.RetValue == ProcResult.EResult.AbNormal)
                 {
                     // 致命的なエラーあり、終了
                     this.ErrorOutput(comLine, result);
@@ -89,7 +89,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                 // 入力対象チェック
                 result = this.CheckInputPath(comLine.InputFile, true);
-                if (result.RetValue == ProcResult.EResult.Danger)
+                if (result.RetValue == ProcResult.EResult.AbNormal)
                 {
                     // 致命的なエラーあり、終了
                     this.ErrorOutput(comLine, result);
@@ -97,7 +97,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 }
                 // 出力先チェック
                 result = this.CheckOutputPath(comLine.OutputDir);
-                if (result.RetValue == ProcResult.EResult.Danger)
+                if (result.RetValue == ProcResult.EResult.AbNormal)
                 {
                     // 致命的なエラーあり、終了
                     this.ErrorOutput(comLine, result);
@@ -105,7 +105,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 }
 
                 result = this.GetKeyData(comLine);
-                if (result.RetValue == ProcResult.EResult.Danger)
+                if (result.RetValue == ProcResult.EResult.AbNormal)
                 {
                     // 致命的なエラーあり、終了
                     this.ErrorOutput(comLine, result);
@@ -154,7 +154,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                                          strTemp,
                                                          comLine.KeyData, true,
                                                          ref blnUpdate);
-                            if (result.RetValue == ProcResult.EResult.Safely)
+                            if (result.RetValue == ProcResult.EResult.Normal)
                             {
                                 // 解凍
                                 result = decrypt.Unzip(strTemp,
@@ -172,7 +172,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         else
                         {
                             // 暗号ファイル以外を指定
-                            result.RetValue = ProcResult.EResult.Danger;
+                            result.RetValue = ProcResult.EResult.AbNormal;
                             result.ErrorInfo = new ErrorInfo("バッチ復号処理",
                                                              "指定されたファイルは暗号ファイルではありません。",
                                                              comLine.InputFile, comLine.OutputDir, 20);
@@ -192,7 +192,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         insExt.Append("*.s7z");
                         FileUtils.GetFileList(mSysInfo, comLine.InputFile, insExt.ToString(),
                                               insFile, insDir, ref result);
-                        if (result.RetValue == ProcResult.EResult.Danger)
+                        if (result.RetValue == ProcResult.EResult.AbNormal)
                         {
                             // 致命的なエラーあり、終了
                             this.ErrorOutput(comLine, result);
@@ -231,7 +231,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                             // 対象がディレクトリのとき
                             FileUtils.GetFileList(mSysInfo, comLine.InputFile, "*",
                                                   insFile, insDir, ref result);
-                            if (result.RetValue == ProcResult.EResult.Danger)
+                            if (result.RetValue == ProcResult.EResult.AbNormal)
                             {
                                 // 致命的なエラーあり、終了
                                 this.ErrorOutput(comLine, result);
@@ -242,7 +242,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         result = encrypt.CreateZip(Path.GetDirectoryName(comLine.InputFile),
                                                    insFile, insDir, strTemp,
                                                    comLine.CompMode);
-                        if (result.RetValue == ProcResult.EResult.Safely)
+                        if (result.RetValue == ProcResult.EResult.Normal)
                         {
                             // 暗号
                             result = encrypt.FileCode(strTemp,
@@ -274,7 +274,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                             insDir  = new List<string>();
                             FileUtils.GetFileList(mSysInfo, comLine.InputFile, "*",
                                                   insFile, insDir, ref result);
-                            if (result.RetValue == ProcResult.EResult.Danger)
+                            if (result.RetValue == ProcResult.EResult.AbNormal)
                             {
                                 // 致命的なエラーあり、終了
                                 this.ErrorOutput(comLine, result);
@@ -289,7 +289,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 // The input is deleted only after a successful run. For encryption this also
                 // requires that no file was skipped, so sources that failed to encrypt are never
                 // deleted.
-                if (result.RetValue == ProcResult.EResult.Safely && comLine.RecodeFlg)
+                if (result.RetValue == ProcResult.EResult.Normal && comLine.RecodeFlg)
                 {
                     // バッチ復号、正常終了
                     if (comLine.DeleteFlg)
@@ -309,7 +309,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     }
                     mSysInfo.TrcLog.WriteLog("バッチ復号が正常に終了しました。");
                 }
-                else if (result.RetValue == ProcResult.EResult.Safely && !comLine.RecodeFlg)
+                else if (result.RetValue == ProcResult.EResult.Normal && !comLine.RecodeFlg)
                 {
                     // バッチ暗号、正常終了
                     if (encrypt.SkipFile.Count == 0)
@@ -375,7 +375,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 try
                 {
                     mintResult = 99;
-                    result.RetValue = ProcResult.EResult.Danger;
+                    result.RetValue = ProcResult.EResult.AbNormal;
                     result.ErrorInfo = new ErrorInfo("バッチ処理",
                                                      e.Message, comLine.InputFile,
                                                      comLine.OutputDir, 99);
@@ -422,7 +422,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             if (comLine.RecodeFlg && mSysInfo.BatKeyUse == false)
             {
                 // 固定キー無効の場合に復号用のパラメタが指定されていたら禁止（ドラッグ用のパラメタは除く）
-                result.RetValue = ProcResult.EResult.Danger;
+                result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("パラメータチェック処理",
                                                  "パラメータが不正です（復号パラメータが指定されています）。",
                                                  string.Empty, string.Empty, 2);
@@ -460,7 +460,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             }
             if (blnCheck == false)
             {
-                result.RetValue = ProcResult.EResult.Danger;
+                result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("パラメータチェック処理",
                                                  "パラメータが不正です。",
                                                  string.Empty, string.Empty, 2);
@@ -485,7 +485,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             if (strInputFile.Length > 256)
             {
                 // ファイル・フォルダのパスの長さが許容範囲を超えているとき
-                result.RetValue = ProcResult.EResult.Danger;
+                result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("対象チェック処理",
                                                  "パスの長さが許容範囲を超えている為、処理を行う事ができません。",
                                                  strInputFile, string.Empty, 19);
@@ -495,7 +495,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             if (File.Exists(strInputFile) == false && Directory.Exists(strInputFile) == false)
             {
                 // ファイル・フォルダが存在しないとき
-                result.RetValue = ProcResult.EResult.Danger;
+                result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("対象チェック処理",
                                                  "指定されたファイル・フォルダが存在しない為、処理を中断致しました。",
                                                  strInputFile, string.Empty, 10);
@@ -508,7 +508,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                                   SearchOption.AllDirectories).Length == 0)
                 {
                     // ファイルがいないとき、致命的なエラー
-                    result.RetValue = ProcResult.EResult.Danger;
+                    result.RetValue = ProcResult.EResult.AbNormal;
                     result.ErrorInfo = new ErrorInfo("対象チェック処理",
                                                      "指定パスのフォルダ内に、ファイルが存在しません。",
                                                      strInputFile, string.Empty, 23);
@@ -534,7 +534,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                       StringComparison.InvariantCultureIgnoreCase) != -1)
                 {
                     // 指定パスに処理禁止フォルダを含んでいるとき
-                    result.RetValue = ProcResult.EResult.Danger;
+                    result.RetValue = ProcResult.EResult.AbNormal;
                     result.ErrorInfo = new ErrorInfo("対象チェック処理",
                                                      "指定パスに処理禁止フォルダを含んでいる為、処理を行うことができません。",
                                                      strInputFile, string.Empty, 15);
@@ -547,7 +547,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                      StringComparison.InvariantCultureIgnoreCase) != -1)
             {
                 // ネットワーク上の共有フォルダのとき
-                result.RetValue = ProcResult.EResult.Danger;
+                result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("対象チェック処理",
                                                  "ネットワーク上の共有フォルダは指定できません。",
                                                  strInputFile, string.Empty, 17);
@@ -570,7 +570,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             if (strOutputDir.Length > 256)
             {
                 // ファイル・フォルダのパスの長さが許容範囲を超えているとき
-                result.RetValue = ProcResult.EResult.Danger;
+                result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("出力先チェック処理",
                                                  "パスの長さが許容範囲を超えている為、処理を行う事ができません。",
                                                  string.Empty, strOutputDir, 19);
@@ -580,7 +580,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             if (Directory.Exists(strOutputDir) == false)
             {
                 // フォルダが存在しないとき
-                result.RetValue = ProcResult.EResult.Danger;
+                result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("出力先チェック処理",
                                                  "指定されたファイル・フォルダが存在しない為、処理を中断致しました。",
                                                  string.Empty, strOutputDir, 10);
@@ -594,7 +594,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 if (strOutputDir.ToLower().IndexOf(taboo) != -1)
                 {
                     // 指定パスに処理禁止フォルダを含んでいるとき
-                    result.RetValue = ProcResult.EResult.Danger;
+                    result.RetValue = ProcResult.EResult.AbNormal;
                     result.ErrorInfo = new ErrorInfo("出力先チェック処理",
                                                      "指定パスに処理禁止フォルダを含んでいる為、処理を行うことができません。",
                                                      string.Empty, strOutputDir, 15);
@@ -606,7 +606,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 && strOutputDir.ToLower().IndexOf(mSysInfo.NetShortcuts.ToLower()) != -1)
             {
                 // ネットワーク上の共有フォルダのとき
-                result.RetValue = ProcResult.EResult.Danger;
+                result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("出力先チェック処理",
                                                  "ネットワーク上の共有フォルダは指定できません。",
                                                  string.Empty, strOutputDir, 17);
@@ -641,13 +641,13 @@ namespace ZALSARIX.SecureSeven.Secure7
                 strKey = "DefaultKey" + intKey.ToString(); // デフォルト設定1以降はキー名に番号付き
             }
             arrKey = (byte[])RegAcc.EntryGet(SysConst.EBaseKey.LOCAL_MACHINE,
-                                             "SOFTWARE\\TaldeDex\\Env", strKey, null);
+                                             "SOFTWARE\\ZalsarixSoft\\Env", strKey, null);
             // If the value is missing or cannot be decoded, the same error with code 3 is
             // returned, and KeyData keeps its previous value.
             if (arrKey != null)
             {
                 // 設定キーあり、復号する
-                if (DataCode.GetRecodeByte(arrKey, "KEYWORD_PLACEHOLDER", ref strVal))
+                if (DataCode.GetRecodeByte(arrKey, "INOSKEY", ref strVal))
                 {
                     comLine.KeyData = strVal;
                 }
@@ -664,7 +664,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             }
             if (blnFlg == false)
             {
-                result.RetValue = ProcResult.EResult.Danger;
+                result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("設定キー取得処理",
                                                  "設定キーがありません。",
                                                  string.Empty, string.Empty, 3);

@@ -101,7 +101,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 if ((strOutputFile.Length > 256))
                 {
                     // エラー返却（パスの長さ）
-                    objRet.RetValue = ProcResult.EResult.EError;
+                    objRet.RetValue = ProcResult.EResult.AbNormal;
                     objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, 19);
                     return objRet;
                 }
@@ -113,7 +113,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 if ((objInputFile.Length < Struct.GetFileHeadSize()))
                 {
                     // エラー返却（ファイルデータ不正）
-                    objRet.RetValue = ProcResult.EResult.EError;
+                    objRet.RetValue = ProcResult.EResult.AbNormal;
                     objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "ファイルデータが不正の為、処理を中断致しました。", strInputFile, "", 20);
                     return objRet;
                 }
@@ -141,7 +141,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     if ((intWholeTotal < (Struct.GetCommonHeadSize() + Struct.GetFileHeadSize())))
                     {
                         // エラー返却（ファイルデータ不正）
-                        objRet.RetValue = ProcResult.EResult.EError;
+                        objRet.RetValue = ProcResult.EResult.AbNormal;
                         objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "ファイルデータが不正の為、処理を中断致しました。", strInputFile, "", 20);
                         return objRet;
                     }
@@ -159,7 +159,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     if (!"TNF".Equals(new string(strCommonHead.FileKind)))
                     {
                         // エラー返却（ファイルデータ不正）
-                        objRet.RetValue = ProcResult.EResult.EError;
+                        objRet.RetValue = ProcResult.EResult.AbNormal;
                         objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "ファイルデータが不正の為、処理を中断致しました。", strInputFile, "", 20);
                         return objRet;
                     }
@@ -168,7 +168,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     if ((strCommonHead.Ver[0] < 2))
                     {
                         // エラー返却（バージョン不一致）
-                        objRet.RetValue = ProcResult.EResult.EError;
+                        objRet.RetValue = ProcResult.EResult.AbNormal;
                         objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "旧バージョンで作られた暗号ファイルです。旧バージョンのセキュアセブンで復号して下さい。", strInputFile, "", 25);
                         return objRet;
                     }
@@ -191,7 +191,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         if (!"ZALSARIX    ".Equals(System.Text.Encoding.ASCII.GetString(blnWkBuf)))
                         {
                             // エラー返却（キー不一致）
-                            objRet.RetValue = ProcResult.EResult.EError;
+                            objRet.RetValue = ProcResult.EResult.AbNormal;
                             objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "暗号キーが不一致の為、復号に失敗致しました。", "", "", 21);
                             return objRet;
                         }
@@ -199,7 +199,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     else
                     {
                         // エラー返却（メモリ不足）
-                        objRet.RetValue = ProcResult.EResult.EError;
+                        objRet.RetValue = ProcResult.EResult.AbNormal;
                         objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "メモリ不足です。", "", "", 11);
                         return objRet;
                     }
@@ -217,7 +217,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                             if ((blnUpdate == false))
                             {
                                 // エラー返却（同一ファイルあり時の処理中断）
-                                objRet.RetValue = ProcResult.EResult.EError;
+                                objRet.RetValue = ProcResult.EResult.AbNormal;
                                 objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "出力先にファイルが存在する為、処理を中断しました。", strInputFile, strOutputDir, 16);
                                 return objRet;
                             }
@@ -248,7 +248,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                             break;
                                         case SysConst.EMSG_Return.clsNo:
                                             // 同一ファイルあり時はスキップ
-                                            objRet.RetValue = ProcResult.EResult.ENomal;
+                                            objRet.RetValue = ProcResult.EResult.Normal;
                                             return objRet;
                                         case SysConst.EMSG_Return.clsUpdateAll:
                                             // ファイル名取得
@@ -257,7 +257,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                             break;
                                         case SysConst.EMSG_Return.clsCancel:
                                             // エラー返却（処理中止）
-                                            objRet.RetValue = ProcResult.EResult.ECancel;
+                                            objRet.RetValue = ProcResult.EResult.Stop;
                                             return objRet;
                                     }
                                 }
@@ -269,7 +269,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 if ((strOutputFile.Length > 256))
                                 {
                                     // エラー返却（フルパスチェック）
-                                    objRet.RetValue = ProcResult.EResult.EError;
+                                    objRet.RetValue = ProcResult.EResult.AbNormal;
                                     objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, 19);
                                     return objRet;
                                 }
@@ -283,7 +283,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     if (FileUtils.GetFreeByte(strOutputDir) < ukDataSize)
                     {
                         // エラー返却
-                        objRet.RetValue = ProcResult.EResult.EError;
+                        objRet.RetValue = ProcResult.EResult.AbNormal;
                         objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "出力先の空き容量が不足しています。", "", strOutputDir, 18);
                         return objRet;
                     }
@@ -356,7 +356,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                             else
                             {
                                 // エラー返却（メモリ不足）
-                                objRet.RetValue = ProcResult.EResult.EError;
+                                objRet.RetValue = ProcResult.EResult.AbNormal;
                                 objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "メモリ不足です。", "", "", 11);
                                 return objRet;
                             }
@@ -385,7 +385,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                     if ((MessageBox.Show("処理を中断してよろしいですか？", "セキュアセブン", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
                                     {
                                         // 復号処理を中断する
-                                        objRet.RetValue = ProcResult.EResult.ECancel;
+                                        objRet.RetValue = ProcResult.EResult.Stop;
                                         return objRet;
                                     }
                                     else
@@ -429,7 +429,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             catch (PathTooLongException exp)
             {
                 // パスの長さエラー
-                objRet.RetValue = ProcResult.EResult.EError;
+                objRet.RetValue = ProcResult.EResult.AbNormal;
                 objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, 19);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
@@ -437,7 +437,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             catch (IOException exp)
             {
                 // ファイルアクセスエラー
-                objRet.RetValue = ProcResult.EResult.EError;
+                objRet.RetValue = ProcResult.EResult.AbNormal;
                 objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, 12);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
@@ -445,7 +445,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             catch (UnauthorizedAccessException exp)
             {
                 // ファイルアクセスエラー
-                objRet.RetValue = ProcResult.EResult.EError;
+                objRet.RetValue = ProcResult.EResult.AbNormal;
                 objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, 12);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
@@ -453,7 +453,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             catch (Exception exp)
             {
                 // 復号処理でエラー
-                objRet.RetValue = ProcResult.EResult.EError;
+                objRet.RetValue = ProcResult.EResult.AbNormal;
                 objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, 99);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
@@ -518,7 +518,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         if ((strOutputPath.Length > 256))
                         {
                             // エラー返却（パスの長さ）
-                            objRet.RetValue = ProcResult.EResult.EError;
+                            objRet.RetValue = ProcResult.EResult.AbNormal;
                             objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputPath, 19);
                             return objRet;
                         }
@@ -537,7 +537,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                             catch
                             {
                                 // エラー返却（フォルダ作成エラー）
-                                objRet.RetValue = ProcResult.EResult.EError;
+                                objRet.RetValue = ProcResult.EResult.AbNormal;
                                 objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "フォルダの作成に失敗しました。", "", strOutputPath, 13);
                                 return objRet;
                             }
@@ -548,7 +548,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                         // A skipped file also returns ENomal, so the loop moves on. An error or a
                         // cancel ends the whole folder run.
-                        if ((objRet.RetValue == ProcResult.EResult.ENomal))
+                        if ((objRet.RetValue == ProcResult.EResult.Normal))
                         {
                             continue;
                         }
@@ -568,7 +568,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         if ((strOutputPath.Length > 256))
                         {
                             // エラー返却（パスの長さ）
-                            objRet.RetValue = ProcResult.EResult.EError;
+                            objRet.RetValue = ProcResult.EResult.AbNormal;
                             objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputPath, 19);
                             return objRet;
                         }
@@ -585,7 +585,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                             catch
                             {
                                 // エラー返却（フォルダ作成エラー）
-                                objRet.RetValue = ProcResult.EResult.EError;
+                                objRet.RetValue = ProcResult.EResult.AbNormal;
                                 objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "フォルダの作成に失敗しました。", "", strOutputPath, 13);
                                 return objRet;
                             }
@@ -603,7 +603,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                             System.IO.File.Delete(strTempFile);
 
                         objRet = FileReCode(lstInputS7[i], strTempFile, strKey, true, ref blnUpdate);
-                        if ((objRet.RetValue == ProcResult.EResult.ENomal))
+                        if ((objRet.RetValue == ProcResult.EResult.Normal))
                         {
                             // 解凍
                             objRet = Unzip(strTempFile, strOutputPath, ref blnUpdate);
@@ -615,7 +615,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                         // Only errors stop the run here. A cancel from the archive falls through
                         // to the next listed file.
-                        if ((objRet.RetValue == ProcResult.EResult.EError))
+                        if ((objRet.RetValue == ProcResult.EResult.AbNormal))
                         {
                             // エラー返却
                             return objRet;
@@ -633,7 +633,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     if ((strOutputPath.Length > 256))
                     {
                         // エラー返却（パスの長さ）
-                        objRet.RetValue = ProcResult.EResult.EError;
+                        objRet.RetValue = ProcResult.EResult.AbNormal;
                         objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputPath, 19);
                         return objRet;
                     }
@@ -649,7 +649,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         catch
                         {
                             // エラー返却（フォルダ作成エラー）
-                            objRet.RetValue = ProcResult.EResult.EError;
+                            objRet.RetValue = ProcResult.EResult.AbNormal;
                             objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "フォルダの作成に失敗しました。", "", strOutputPath, 13);
                             return objRet;
                         }
@@ -673,7 +673,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             catch (Exception exp)
             {
                 // 復号処理でエラー
-                objRet.RetValue = ProcResult.EResult.EError;
+                objRet.RetValue = ProcResult.EResult.AbNormal;
                 objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", exp.Message, strInputDir, strOutputDir, 99);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
@@ -721,7 +721,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                             if (!"ZIP".Equals(new string(strCommonHeadRead.FileKind)))
                             {
                                 // エラー返却（ファイルデータ不正）
-                                objRet.RetValue = ProcResult.EResult.EError;
+                                objRet.RetValue = ProcResult.EResult.AbNormal;
                                 objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, "", 20);
                                 return objRet;
                             }
@@ -763,7 +763,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 if (!IsUnderDirectory(strOutputDir, strOutputFile))
                                 {
                                     // エラー返却（ファイルデータ不正）
-                                    objRet.RetValue = ProcResult.EResult.EError;
+                                    objRet.RetValue = ProcResult.EResult.AbNormal;
                                     objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, strOutputDir, 20);
                                     return objRet;
                                 }
@@ -772,7 +772,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 if ((strOutputFile.Length > 256))
                                 {
                                     // エラー返却（パスの長さ）
-                                    objRet.RetValue = ProcResult.EResult.EError;
+                                    objRet.RetValue = ProcResult.EResult.AbNormal;
                                     objRet.ErrorInfo = new ErrorInfo("解凍処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputDir, 19);
                                     return objRet;
                                 }
@@ -797,7 +797,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                         if ((blnUpdate == false))
                                         {
                                             // エラー返却（同一ファイルあり時の処理中断）
-                                            objRet.RetValue = ProcResult.EResult.EError;
+                                            objRet.RetValue = ProcResult.EResult.AbNormal;
                                             objRet.ErrorInfo = new ErrorInfo("解凍処理", "出力先にファイルが存在する為、処理を中断しました。", "", strOutputDir, 16);
                                             return objRet;
                                         }
@@ -827,7 +827,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                                     // processed.
                                                     case SysConst.EMSG_Return.clsNo:
                                                         // 同一ファイルあり時はスキップ
-                                                        objRet.RetValue = ProcResult.EResult.ENomal;
+                                                        objRet.RetValue = ProcResult.EResult.Normal;
                                                         return objRet;
                                                     case SysConst.EMSG_Return.clsUpdateAll:
                                                         // ファイル名取得
@@ -836,7 +836,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                                         break;
                                                     case SysConst.EMSG_Return.clsCancel:
                                                         // エラー返却（処理中止）
-                                                        objRet.RetValue = ProcResult.EResult.ECancel;
+                                                        objRet.RetValue = ProcResult.EResult.Stop;
                                                         return objRet;
                                                 }
                                             }
@@ -846,7 +846,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                             if ((strOutputFile.Length > 256))
                                             {
                                                 // エラー返却（フルパスチェック）
-                                                objRet.RetValue = ProcResult.EResult.EError;
+                                                objRet.RetValue = ProcResult.EResult.AbNormal;
                                                 objRet.ErrorInfo = new ErrorInfo("解凍処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputDir, 19);
                                                 return objRet;
                                             }
@@ -860,7 +860,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 if (FileUtils.GetFreeByte(strOutputDir) < ukDataSize)
                                 {
                                     // エラー返却
-                                    objRet.RetValue = ProcResult.EResult.EError;
+                                    objRet.RetValue = ProcResult.EResult.AbNormal;
                                     objRet.ErrorInfo = new ErrorInfo("解凍処理", "出力先の空き容量が不足しています。", "", strOutputDir, 18);
                                     return objRet;
                                 }
@@ -936,7 +936,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                                 if ((MessageBox.Show("処理を中断してよろしいですか？", "セキュアセブン", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
                                                 {
                                                     // 復号処理を中断する
-                                                    objRet.RetValue = ProcResult.EResult.ECancel;
+                                                    objRet.RetValue = ProcResult.EResult.Stop;
                                                     return objRet;
                                                 }
                                                 else
@@ -984,7 +984,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 if (!IsUnderDirectory(strOutputDir, strOutputFile))
                                 {
                                     // エラー返却（ファイルデータ不正）
-                                    objRet.RetValue = ProcResult.EResult.EError;
+                                    objRet.RetValue = ProcResult.EResult.AbNormal;
                                     objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, strOutputDir, 20);
                                     return objRet;
                                 }
@@ -999,7 +999,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                     catch
                                     {
                                         // エラー返却（フォルダ作成エラー）
-                                        objRet.RetValue = ProcResult.EResult.EError;
+                                        objRet.RetValue = ProcResult.EResult.AbNormal;
                                         objRet.ErrorInfo = new ErrorInfo("解凍処理", "フォルダの作成に失敗しました。", "", strOutputFile, 13);
                                         return objRet;
                                     }
@@ -1034,7 +1034,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             catch (PathTooLongException exp)
             {
                 // パスの長さエラー
-                objRet.RetValue = ProcResult.EResult.EError;
+                objRet.RetValue = ProcResult.EResult.AbNormal;
                 objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputFile, 19);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
@@ -1042,7 +1042,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             catch (IOException exp)
             {
                 // ファイルアクセスエラー
-                objRet.RetValue = ProcResult.EResult.EError;
+                objRet.RetValue = ProcResult.EResult.AbNormal;
                 objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputFile, 12);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
@@ -1050,7 +1050,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             catch (UnauthorizedAccessException exp)
             {
                 // ファイルアクセスエラー
-                objRet.RetValue = ProcResult.EResult.EError;
+                objRet.RetValue = ProcResult.EResult.AbNormal;
                 objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputFile, 12);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
@@ -1058,7 +1058,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             catch (Exception exp)
             {
                 // 解凍処理でエラー
-                objRet.RetValue = ProcResult.EResult.EError;
+                objRet.RetValue = ProcResult.EResult.AbNormal;
                 objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputDir, 99);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;

@@ -169,7 +169,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 //出力先パスのパス制限
                 if (strOutputFile.Length > 256)
                 {
-                    objRslt.RetValue = ProcResult.EResult.Error;
+                    objRslt.RetValue = ProcResult.EResult.AbNormal;
                     objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, 19);
                     return objRslt;
                 }
@@ -200,7 +200,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 }
                 else
                 {
-                    objRslt.RetValue = ProcResult.EResult.Error;
+                    objRslt.RetValue = ProcResult.EResult.AbNormal;
                     objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", "メモリ不足です。", string.Empty, string.Empty, 11);
                     return objRslt;
                 }
@@ -212,7 +212,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     // バッチ時のその他のエラー処理
                     if (File.Exists(strOutputFile) && !blnUpdate)
                     {
-                        objRslt.RetValue = ProcResult.EResult.Error;
+                        objRslt.RetValue = ProcResult.EResult.AbNormal;
                         objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", "出力先にファイルが存在する為、処理を中断しました。", strInputFile, strOutputDir, 16);
                         return objRslt;
                     }
@@ -233,27 +233,27 @@ namespace ZALSARIX.SecureSeven.Secure7
                             switch (frmUpdDialog.Result)
                             {
                                 // 別名で保存
-                                case SysConst.EMSG_Return.BtnSaveNew:
+                                case SysConst.EMSG_Return.clsReNm:
                                     strResName = frmUpdDialog.FileName;
                                     break;
 
                                 // 処理中止
-                                case SysConst.EMSG_Return.BtnStop:
-                                    objRslt.RetValue = ProcResult.EResult.Ended;
+                                case SysConst.EMSG_Return.clsNo:
+                                    objRslt.RetValue = ProcResult.EResult.Normal;
                                     return objRslt;
 
                                 // 上書き
-                                case SysConst.EMSG_Return.BtnGoAhead:
+                                case SysConst.EMSG_Return.clsUpdateAll:
                                     strResName = frmUpdDialog.FileName;
                                     blnUpdate = true;
                                     break;
 
                                 // 閉じる
-                                case SysConst.EMSG_Return.BtnClose:
+                                case SysConst.EMSG_Return.clsCancel:
                                     // Closing the dialog is reported as Canceled, while the stop
                                     // button is reported as Ended, the same value a completed file
                                     // returns.
-                                    objRslt.RetValue = ProcResult.EResult.Canceled;
+                                    objRslt.RetValue = ProcResult.EResult.Stop;
                                     return objRslt;
                             }
                         }
@@ -262,7 +262,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         strOutputFile = strOutputDir + Path.DirectorySeparatorChar + strResName;
                         if (strOutputFile.Length > 256)
                         {
-                            objRslt.RetValue = ProcResult.EResult.Error;
+                            objRslt.RetValue = ProcResult.EResult.AbNormal;
                             objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, 19);
                             return objRslt;
                         }
@@ -274,7 +274,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 lngFreeSize = FileUtils.GetFreeByte(strOutputDir);
                 if (lngFreeSize < (ulong)lngAllSize)
                 {
-                    objRslt.RetValue = ProcResult.EResult.Error;
+                    objRslt.RetValue = ProcResult.EResult.AbNormal;
                     objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", "出力先の空き容量が不足しています。", string.Empty, strOutputDir, 18);
                     return objRslt;
                 }
@@ -387,7 +387,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     }
                     else
                     {
-                        objRslt.RetValue = ProcResult.EResult.Error;
+                        objRslt.RetValue = ProcResult.EResult.AbNormal;
                         objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", "メモリ不足です。", string.Empty, string.Empty, 11);
                         return objRslt;
                     }
@@ -421,7 +421,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                             // chunk.
                             if (MessageBox.Show("処理を中断してよろしいですか？", "セキュアセブン", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                             {
-                                objRslt.RetValue = ProcResult.EResult.Canceled;
+                                objRslt.RetValue = ProcResult.EResult.Stop;
                                 return objRslt;
                             }
                             else
@@ -452,28 +452,28 @@ namespace ZALSARIX.SecureSeven.Secure7
             }
             catch (PathTooLongException exPathTooLong)
             {
-                objRslt.RetValue = ProcResult.EResult.Error;
+                objRslt.RetValue = ProcResult.EResult.AbNormal;
                 objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", exPathTooLong.Message, strInputFile, strOutputDir, 19);
                 objRslt.ErrorInfo.Ex = exPathTooLong;
                 return objRslt;
             }
             catch (IOException exIO)
             {
-                objRslt.RetValue = ProcResult.EResult.Error;
+                objRslt.RetValue = ProcResult.EResult.AbNormal;
                 objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", exIO.Message, strInputFile, strOutputDir, 12);
                 objRslt.ErrorInfo.Ex = exIO;
                 return objRslt;
             }
             catch (UnauthorizedAccessException exUnautho)
             {
-                objRslt.RetValue = ProcResult.EResult.Error;
+                objRslt.RetValue = ProcResult.EResult.AbNormal;
                 objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", exUnautho.Message, strInputFile, strOutputDir, 12);
                 objRslt.ErrorInfo.Ex = exUnautho;
                 return objRslt;
             }
             catch (Exception ex)
             {
-                objRslt.RetValue = ProcResult.EResult.Error;
+                objRslt.RetValue = ProcResult.EResult.AbNormal;
                 objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", ex.Message, strInputFile, strOutputDir, 99);
                 objRslt.ErrorInfo.Ex = ex;
                 return objRslt;
@@ -562,7 +562,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     //出力先フォルダのパス制限
                     if (strOutDir.Length > 256)
                     {
-                        objRslt.RetValue = ProcResult.EResult.Error;
+                        objRslt.RetValue = ProcResult.EResult.AbNormal;
                         objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", string.Empty, strOutDir, 19);
                         return objRslt;
                     }
@@ -582,7 +582,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         }
                         catch
                         {
-                            objRslt.RetValue = ProcResult.EResult.Error;
+                            objRslt.RetValue = ProcResult.EResult.AbNormal;
                             objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", "フォルダの作成に失敗しました。", string.Empty, strOutDir, 13);
                             return objRslt;
                         }
@@ -590,7 +590,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                     // ファイルをコピー
                     objRslt = FileCode(lstInputFiles[inti], strOutDir, strKey, false, ref blnUpdate);
-                    if (objRslt.RetValue != ProcResult.EResult.Ended)
+                    if (objRslt.RetValue != ProcResult.EResult.Normal)
                     {
                         return objRslt;
                     }
@@ -604,7 +604,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     //出力先フォルダのパス制限
                     if (strOutDir.Length > 256)
                     {
-                        objRslt.RetValue = ProcResult.EResult.Error;
+                        objRslt.RetValue = ProcResult.EResult.AbNormal;
                         objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", string.Empty, strOutDir, 19);
                         return objRslt;
                     }
@@ -618,7 +618,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         }
                         catch
                         {
-                            objRslt.RetValue = ProcResult.EResult.Error;
+                            objRslt.RetValue = ProcResult.EResult.AbNormal;
                             objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", "フォルダの作成に失敗しました。", string.Empty, strOutDir, 13);
                             return objRslt;
                         }
@@ -638,7 +638,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             }
             catch (Exception ex)
             {
-                objRslt.RetValue = ProcResult.EResult.Error;
+                objRslt.RetValue = ProcResult.EResult.AbNormal;
                 objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", ex.Message, strInputDir, strOutputDir, 99);
                 objRslt.ErrorInfo.Ex = ex;
                 return objRslt;
@@ -703,7 +703,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 //出力先ファイルのパス制限
                 if (strZipFile.Length > 256)
                 {
-                    objRslt.RetValue = ProcResult.EResult.Error;
+                    objRslt.RetValue = ProcResult.EResult.AbNormal;
                     objRslt.ErrorInfo = new ErrorInfo("圧縮処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputDir, strZipFile, 19);
                     return objRslt;
                 }
@@ -878,7 +878,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                             {
                                 if (MessageBox.Show("処理を中断してよろしいですか？", "セキュアセブン", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
-                                    objRslt.RetValue = ProcResult.EResult.Canceled;
+                                    objRslt.RetValue = ProcResult.EResult.Stop;
                                     return objRslt;
                                 }
                                 else
@@ -969,28 +969,28 @@ namespace ZALSARIX.SecureSeven.Secure7
             }
             catch (PathTooLongException exPathTooLong)
             {
-                objRslt.RetValue = ProcResult.EResult.Error;
+                objRslt.RetValue = ProcResult.EResult.AbNormal;
                 objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exPathTooLong.Message, strInputDir, strZipFile, 19);
                 objRslt.ErrorInfo.Ex = exPathTooLong;
                 return objRslt;
             }
             catch (IOException exIO)
             {
-                objRslt.RetValue = ProcResult.EResult.Error;
+                objRslt.RetValue = ProcResult.EResult.AbNormal;
                 objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exIO.Message, strInputDir, strZipFile, 19);
                 objRslt.ErrorInfo.Ex = exIO;
                 return objRslt;
             }
             catch (UnauthorizedAccessException exUnautho)
             {
-                objRslt.RetValue = ProcResult.EResult.Error;
+                objRslt.RetValue = ProcResult.EResult.AbNormal;
                 objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exUnautho.Message, strInputDir, strZipFile, 19);
                 objRslt.ErrorInfo.Ex = exUnautho;
                 return objRslt;
             }
             catch (Exception ex)
             {
-                objRslt.RetValue = ProcResult.EResult.Error;
+                objRslt.RetValue = ProcResult.EResult.AbNormal;
                 objRslt.ErrorInfo = new ErrorInfo("圧縮処理", ex.Message, strInputDir, strZipFile, 99);
                 objRslt.ErrorInfo.Ex = ex;
                 return objRslt;

@@ -32,6 +32,7 @@ namespace ZALSARIX.SecureSeven.Secure7 {
             int intReturn = 0;                  // 関数戻り値
 
             Mutex objMutex = null;              // 二重起動チェック用
+            FileStream objLock = null;          // 二重起動チェック用（ロックファイル）
             DateTime dtmTimeKey;     // 評価開始日
             Stopwatch objSW = null;
             try {
@@ -80,10 +81,15 @@ namespace ZALSARIX.SecureSeven.Secure7 {
 
                 // 二重起動チェック
                 objMutex = new Mutex(true, Application.ProductName);
+                // Mono の名前付きミューテックスはプロセス間で共有されないため、ロックファイルでも確認する
+                objLock = new FileStream(Path.Combine(Path.GetTempPath(), Application.ProductName + ".lock"),
+                                         FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                bool blnLocked = true;
+                try { objLock.Lock(0, 1); } catch (IOException) { blnLocked = false; }
                 // This process owns the mutex only if it created it, so WaitOne(0) succeeds at
                 // once. A second copy gets false without waiting. If the owner died without
                 // releasing it, WaitOne throws instead, and the catch below returns 99.
-                if (!objMutex.WaitOne(0, false)) {
+                if (!objMutex.WaitOne(0, false) || !blnLocked) {
                     // gComLine is already set here, which OutputErrorInfo needs.
                     OutputErrorInfo("二重起動チェック", 1, "既に起動済みです。");
                     
@@ -106,7 +112,7 @@ namespace ZALSARIX.SecureSeven.Secure7 {
                         // stored text must parse back through DateTime.TryParse on the same
                         // culture.
                         bytWork = Encoding.GetEncoding("Shift_JIS").GetBytes(dtmTimeKey.ToString("yyyy/MM/dd"));
-                        if (DataCode.GetCodeByte(bytWork, "<ENCRYPTION_KEY>", ref bytDest)) {
+                        if (DataCode.GetCodeByte(bytWork, "INOSKEY", ref bytDest)) {
                             // A failed write or encryption still ends the run with 11, so a trial
                             // never starts without a stored start date.
                             if (!RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE,
@@ -239,6 +245,10 @@ namespace ZALSARIX.SecureSeven.Secure7 {
                 if (gSysInfo != null) {
                     gSysInfo.Dispose();
                     gSysInfo = null;
+                }
+                if (objLock != null) {
+                    objLock.Close();
+                    objLock = null;
                 }
                 if (objMutex != null) {
                     objMutex.Close();

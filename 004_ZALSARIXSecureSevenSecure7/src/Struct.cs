@@ -99,7 +99,7 @@ namespace ZALSARIX.SecureSeven.Secure7 {
             /// <summary>
             /// リトルエンディアン変換可否
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
             public byte[] ConvChk;
         }
 
@@ -108,8 +108,8 @@ namespace ZALSARIX.SecureSeven.Secure7 {
         /// </summary>
         /// <returns></returns>
         public static int GetFileHeadSize() {
-            // Three longs (24 bytes), an Int32 (4) and 8 bytes make 36, padded to the 8-byte
-            // alignment of long, so the size is 40. The last 4 bytes are padding.
+            // Three longs (24 bytes), an Int32 (4) and the 12-byte key check make 40, a multiple
+            // of the 8-byte alignment of long, so the size is 40 with no padding.
             return Marshal.SizeOf(typeof(COM_FILE_HEAD));
         }
 
@@ -130,7 +130,7 @@ namespace ZALSARIX.SecureSeven.Secure7 {
 
             // 構造体からbyte配列へコピーする
             GCHandle gchr = GCHandle.Alloc(byte_array, GCHandleType.Pinned);
-            // ConvChk must be exactly 8 bytes to fill its declared slot.
+            // ConvChk must be exactly 12 bytes to fill its declared slot.
             Marshal.StructureToPtr(fileHead, gchr.AddrOfPinnedObject(), false);
             gchr.Free();
 

@@ -187,7 +187,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 				strOutput = this.txtOutput.Text;
 				// ShowSaveFileDialog returns false on cancel, and the current text is kept in that
 				// case.
-				if (clsFilePath.ShowSaveFileDialog(FilePath.EFileType.Bat, ref strOutput))
+				if (clsFilePath.ShowSaveFileDialog(FilePath.EFileType.Batch, ref strOutput))
 				{
 					this.txtOutput.Text = strOutput;
 				}
@@ -351,7 +351,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 				{
 					// Answering No, or a failed folder creation, keeps the dialog open with the
 					// entered path.
-					if(FileUtils.CreateDirectory(strDir, FileUtils.EAccessLevel.Allfull) == false)
+					if(FileUtils.CreateDirectory(strDir, FileUtils.EAccessLevel.FULL_CONTROL) == false)
 					{
 						this.txtOutput.SetError();
 						this.txtOutput.Focus();

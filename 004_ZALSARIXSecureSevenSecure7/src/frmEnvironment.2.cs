@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ZALSARIX.SecureSeven;
 using ZALSARIX.SecureSeven.AppCommon;
 using ZALSARIX.SecureSeven.CommonFunction;
-using ZALSARIX.SecureSeven.DataAccess;
 
 namespace ZALSARIX.SecureSeven.Secure7
 {

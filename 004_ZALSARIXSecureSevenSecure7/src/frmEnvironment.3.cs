@@ -1,7 +1,6 @@
 using ZALSARIX.Common.cs;
 using ZALSARIX.Common.cs.Component;
 using ZALSARIX.SecureSeven.AppCommon;
-using ZALSARIX.SecureSeven.BusinessRules;
 using ZALSARIX.SecureSeven.CommonFunction;
 using System;
 using System.Collections.Generic;
@@ -43,9 +42,9 @@ namespace ZALSARIX.SecureSeven.Secure7
                     // An empty value deletes the entry instead of storing an encoded empty string.
                     if (string.IsNullOrEmpty(mlstKeyInfo[i].KeyData))
                     {
-                        RegAcc.EntryDelete(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", keyName);
+                        RegAcc.EntryDelete(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", keyName);
                     }
-                    else if (!RegistConvBinary(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", keyName, mlstKeyInfo[i].KeyData))
+                    else if (!RegistConvBinary(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", keyName, mlstKeyInfo[i].KeyData))
                     {
                         MessageBox.Show("メモリ不足です。", "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
@@ -55,9 +54,9 @@ namespace ZALSARIX.SecureSeven.Secure7
                     keyName = string.Format("KeyBikou{0:00}", (i + 1));
                     if (string.IsNullOrEmpty(mlstKeyInfo[i].Bikou))
                     {
-                        RegAcc.EntryDelete(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", keyName);
+                        RegAcc.EntryDelete(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", keyName);
                     }
-                    else if (!RegistConvBinary(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", keyName, mlstKeyInfo[i].Bikou))
+                    else if (!RegistConvBinary(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", keyName, mlstKeyInfo[i].Bikou))
                     {
                         MessageBox.Show("メモリ不足です。", "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
@@ -65,14 +64,14 @@ namespace ZALSARIX.SecureSeven.Secure7
                 }
             }
             //貫通モードのファイルを削除する
-            RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Default", "DeleteFile1", (chkEncDelete.Checked ? 1 : 0));
-            RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Default", "DeleteFile2", (chkDecDelete.Checked ? 1 : 0));
+            RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Default", "DeleteFile1", (chkEncDelete.Checked ? 1 : 0));
+            RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Default", "DeleteFile2", (chkDecDelete.Checked ? 1 : 0));
             //手渡しモード時のチェック状態を既定値
-            RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Default", "PriHandPut", (chkEncHand.Checked ? 1 : 0));
-            RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Default", "PriHandPut2", (chkDecHand.Checked ? 1 : 0));
-            RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Default", "CodeComp", (chkEncZip.Checked ? 1 : 0));
+            RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Default", "PriHandPut", (chkEncHand.Checked ? 1 : 0));
+            RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Default", "PriHandPut2", (chkDecHand.Checked ? 1 : 0));
+            RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Default", "CodeComp", (chkEncZip.Checked ? 1 : 0));
             //ファイル一覧を最大限圧縮するかの設定を行います。
-            RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Default", "HighCompression", (chkHighComp.Checked ? 1 : 0));
+            RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Default", "HighCompression", (chkHighComp.Checked ? 1 : 0));
             //フォルダモードバッチ処理で指定したフォルダを初期値として表示する
             strPath = txtBatchDir.Text;
             // This indexes the last character, so an empty path would throw here. A single
@@ -81,35 +80,35 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 strPath = strPath.Remove(strPath.Length - 1);
             }
-            RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Default", "BatchDefaultDir", strPath);
+            RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Default", "BatchDefaultDir", strPath);
 
             //ファイル復号化後は、元ファイルは更新日を最新にする
-            RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Default", "UpdateFile", (chkUpdateFile.Checked ? 1 : 0));
+            RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Default", "UpdateFile", (chkUpdateFile.Checked ? 1 : 0));
 
             //エラー時の出力フラグ
-            RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", "ErrOut", (chkErrReport.Checked ? 1 : 0));
+            RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", "ErrOut", (chkErrReport.Checked ? 1 : 0));
             if (chkErrReport.Checked)
             {
                 //プリンタ名
-                RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", "OutPutPrint", listPrinter.Text);
+                RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", "OutPutPrint", listPrinter.Text);
                 //プリンタのデバイス名
                 string strDevice = (string)RegAcc.EntryGet(SysConst.EBaseKey.HKCU, @"SOFTWARE\Microsoft\Windows NT\CurrentVersion\Devices", listPrinter.Text, null);
-                RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", "Devices", strDevice);
+                RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", "Devices", strDevice);
 
                 //即時印刷
-                RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", "ErrOutPrint", (optAlways.Checked ? 1 : 0));
+                RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", "ErrOutPrint", (optAlways.Checked ? 1 : 0));
                 if (optTime.Checked)
                 {
                     // The time text has its colons stripped and is stored as a number, so "09:30"
                     // is saved as 930.
-                    RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", "PrintTime", int.Parse(txtTime.Text.Replace(":", "")));
+                    RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", "PrintTime", int.Parse(txtTime.Text.Replace(":", "")));
 
                     //アカウント
-                    RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Service", "Domain", cboPriDomain.SelectedValue.ToString());
+                    RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Service", "Domain", cboPriDomain.SelectedValue.ToString());
 
-                    RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Service", "Account", txtPriAccount.Text);
+                    RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Service", "Account", txtPriAccount.Text);
 
-                    if (!RegistConvBinary(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Service", "PassWord", txtPriPass.Text))
+                    if (!RegistConvBinary(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Service", "Password", txtPriPass.Text))
                     {
                         MessageBox.Show("メモリ不足です。", "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
@@ -121,33 +120,33 @@ namespace ZALSARIX.SecureSeven.Secure7
                     // their fields are empty. Otherwise the stored values are left unchanged.
                     if (string.IsNullOrEmpty(txtPriAccount.Text))
                     {
-                        RegAcc.EntryDelete(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Service", "Account");
+                        RegAcc.EntryDelete(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Service", "Account");
                     }
                     // The password is removed if either the password field or its confirmation
                     // field is empty.
                     if (string.IsNullOrEmpty(txtPriPass.Text) || string.IsNullOrEmpty(txtPriPassCheck.Text))
                     {
-                        RegAcc.EntryDelete(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Service", "PassWord");
+                        RegAcc.EntryDelete(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Service", "Password");
                     }
                 }
             }
 
             //エラー時メール送信の設定
-            RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", "SendMail", (chkSendErrMail.Checked ? 1 : 0));
+            RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", "SendMail", (chkSendErrMail.Checked ? 1 : 0));
             if (chkSendErrMail.Checked)
             {
                 //メールサーバー
-                RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Mail", "Server", txtMailServer.Text);
+                RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Mail", "Server", txtMailServer.Text);
                 //ポート番号
-                RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Mail", "Port", (int)txtMailPort.Value);
+                RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Mail", "Port", (int)txtMailPort.Value);
                 //送信者(From)
-                RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Mail", "FromMail", txtSenderMail.Text);
-                RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Mail", "AuthUse", (chkMailAuthUse.Checked ? 1 : 0));
+                RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Mail", "FromMail", txtSenderMail.Text);
+                RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Mail", "AuthUse", (chkMailAuthUse.Checked ? 1 : 0));
                 if (chkMailAuthUse.Checked)
                 {
-                    RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Mail", "AuthSsl", (chkMailSslUse.Checked ? 1 : 0));
-                    RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Mail", "User", txtMailUser.Text);
-                    if (!RegistConvBinary(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Mail", "Password", txtMailPassword.Text))
+                    RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Mail", "AuthSsl", (chkMailSslUse.Checked ? 1 : 0));
+                    RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Mail", "User", txtMailUser.Text);
+                    if (!RegistConvBinary(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Mail", "Password", txtMailPassword.Text))
                     {
                         MessageBox.Show("メモリ不足です。", "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
@@ -157,17 +156,17 @@ namespace ZALSARIX.SecureSeven.Secure7
                 {
                     if (string.IsNullOrEmpty(txtMailUser.Text))
                     {
-                        RegAcc.EntryDelete(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Mail", "User");
+                        RegAcc.EntryDelete(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Mail", "User");
                     }
                     // As with the print account, the mail password is removed if either the
                     // password or its confirmation is empty.
                     if (string.IsNullOrEmpty(txtMailPassword.Text) || string.IsNullOrEmpty(txtMailPassCheck.Text))
                     {
-                        RegAcc.EntryDelete(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Mail", "Password");
+                        RegAcc.EntryDelete(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Mail", "Password");
                     }
                 }
                 //宛先
-                RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Mail", "ToMail", txtRecMail.Text);
+                RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Mail", "ToMail", txtRecMail.Text);
             }
 
             //環境設定情報
@@ -179,29 +178,29 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 strPath = strPath.Remove(strPath.Length - 1);
             }
-            RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", "LogDir_Ver2", strPath);
+            RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", "LogDir_Ver2", strPath);
             //ログ最大量
-            RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", "LogSize_Ver2", ((int)txtLogSize.Value * 1024 * 1024));
+            RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", "LogSize_Ver2", ((int)txtLogSize.Value * 1024 * 1024));
             //起動管理者情報
             if (string.IsNullOrEmpty(txtEnvPass.Text))
             {
-                RegAcc.EntryDelete(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", "PassWord");
+                RegAcc.EntryDelete(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", "Password");
             }
-            else if (!RegistConvBinary(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", "PassWord", txtEnvPass.Text))
+            else if (!RegistConvBinary(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", "Password", txtEnvPass.Text))
             {
                 MessageBox.Show("メモリ不足です。", "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             //キーパスワード文字数
-            if (!RegistConvBinary(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", "Min", txtKeyMin.Text))
+            if (!RegistConvBinary(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", "Min", txtKeyMin.Text))
             {
                 MessageBox.Show("メモリ不足です。", "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             //起動後すぐにキー利用状況表示
-            RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", "DspKeyUse", (chkDspKeyUse.Checked ? 1 : 0));
+            RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", "DspKeyUse", (chkDspKeyUse.Checked ? 1 : 0));
             //バッチ暗号化信頼できないキーを弾く
-            RegAcc.EntrySet(SysConst.EBaseKey.HKLM, @"SOFTWARE\ZalsarixSoft\Env", "BatKeyUse", (chkBatKeyUse.Checked ? 1 : 0));
+            RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, @"SOFTWARE\ZalsarixSoft\Env", "BatKeyUse", (chkBatKeyUse.Checked ? 1 : 0));
             return true;
         }
 
@@ -219,10 +218,10 @@ namespace ZALSARIX.SecureSeven.Secure7
             byte[] bytCode = null;
 
             bytData = Encoding.GetEncoding("Shift_JIS").GetBytes(strData);
-            if (DataCode.GetCodeByte(bytData, "<ENCRYPTION_KEY>", ref bytCode))
+            if (DataCode.GetCodeByte(bytData, "INOSKEY", ref bytCode))
             {
                 // The entry is always written under HKLM; the baseKey argument is not used.
-                if (RegAcc.EntrySet(SysConst.EBaseKey.HKLM, strRegKey, strRegName, bytCode))
+                if (RegAcc.EntrySet(SysConst.EBaseKey.LOCAL_MACHINE, strRegKey, strRegName, bytCode))
                 {
                     return true;
                 }

@@ -143,7 +143,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     strKeyName = string.Format(AppCommon.SysConst.cSubKey, i + 1);
                 }
                 // メインキー
-                bytKey = (byte[])CommonFunction.RegAcc.EntryGet(AppCommon.SysConst.EBaseKey.HKLM,
+                bytKey = (byte[])CommonFunction.RegAcc.EntryGet(AppCommon.SysConst.EBaseKey.LOCAL_MACHINE,
                                                                 AppCommon.SysConst.cEnvKeyName,
                                                                 strKeyName,
                                                                 null);
@@ -153,7 +153,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 // meet null.
                 if (bytKey != null)
                 {
-                    if (CommonFunction.DataCode.GetRecodeByte(bytKey, AppCommon.SysConst.cProductName, out strKeyData))
+                    if (CommonFunction.DataCode.GetRecodeByte(bytKey, "INOSKEY", ref strKeyData))
                     {
                         key.KeyData = strKeyData;
                         // The check field starts equal to the key, so an unedited stored key
@@ -174,14 +174,14 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                 // メインキー備考
                 strKeyName = string.Format(AppCommon.SysConst.cKeyBikou, i + 1);
-                bytKey = (byte[])CommonFunction.RegAcc.EntryGet(AppCommon.SysConst.EBaseKey.HKLM,
+                bytKey = (byte[])CommonFunction.RegAcc.EntryGet(AppCommon.SysConst.EBaseKey.LOCAL_MACHINE,
                                                                 AppCommon.SysConst.cEnvKeyName,
                                                                 strKeyName,
                                                                 null);
 
                 if (bytKey != null)
                 {
-                    if (CommonFunction.DataCode.GetRecodeByte(bytKey, AppCommon.SysConst.cProductName, out strKeyData))
+                    if (CommonFunction.DataCode.GetRecodeByte(bytKey, "INOSKEY", ref strKeyData))
                     {
                         key.Bikou = strKeyData;
                     }

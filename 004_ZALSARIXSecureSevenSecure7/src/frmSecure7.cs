@@ -206,7 +206,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                     //レジストリから暗号キーを取得
                     yEncrKey = (byte[])RegAcc.EntryGet(
-                        AppCommon.SysConst.EBaseKey.BaseHKCU,
+                        AppCommon.SysConst.EBaseKey.LOCAL_MACHINE,
                         @"SOFTWARE\ZalsarixSoft\Env",
                         strCombname,
                         null);
@@ -216,7 +216,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     if (yEncrKey != null)
                     {
                         //暗号キーを復号
-                        if (DataCode.GetRecodeByte(yEncrKey, "<REGISTRY_KEY_PASSWORD>", out strDecrKey))
+                        if (DataCode.GetRecodeByte(yEncrKey, "INOSKEY", ref strDecrKey))
                         {
                             strKeyValue = strDecrKey;
 
@@ -487,7 +487,7 @@ namespace ZALSARIX.SecureSeven.Secure7
         {
             Common.cs.Component.ITextBox txtPath = null;
             FilePath fp = null;
-            FilePath.EFileType efType = FilePath.EFileType.YenFile;
+            FilePath.EFileType efType = FilePath.EFileType.ALL;
             string strInitPath = string.Empty;
 
             try
@@ -496,14 +496,14 @@ namespace ZALSARIX.SecureSeven.Secure7
                 if (sender.Equals(btnEncInputFile))
                 {
                     txtPath = txtEncInput;
-                    efType = FilePath.EFileType.YenFile;
+                    efType = FilePath.EFileType.ALL;
                 }
                 else if (sender.Equals(btnDecInputFile))
                 {
                     txtPath = txtDecInput;
                     // The decrypt side filters the dialog to the encrypted file type, while the
                     // encrypt side uses the generic file filter.
-                    efType = FilePath.EFileType.Spec7;
+                    efType = FilePath.EFileType.Secure7;
                 }
                 //上記以外は、何もしない
 
@@ -926,11 +926,11 @@ namespace ZALSARIX.SecureSeven.Secure7
                             lstFileName, null, strZipTempPath, optEncHighComp.Checked);
 
                         //圧縮したファイルを暗号化
-                        if (pr.RetValue == ProcResult.EResult.OK)
+                        if (pr.RetValue == ProcResult.EResult.Normal)
                         {
                             // The fourth argument is true on compressed runs and false on plain
                             // ones.
-                            pr = mEnc.FileCode(strZipTempPath, txtEncOutput.Text, strCodeKey, true, out blnSkipZip);
+                            pr = mEnc.FileCode(strZipTempPath, txtEncOutput.Text, strCodeKey, true, ref blnSkipZip);
                         }
                     }
                     //ディレクトリ圧縮
@@ -956,14 +956,14 @@ namespace ZALSARIX.SecureSeven.Secure7
                         lstDirName = new List<string>();
 
                         //対象のパス＼名称で作成
-                        FileUtils.GetFileList(mSysInfo, txtEncInput.Text, "*", lstFileName, lstDirName, out pr);
+                        FileUtils.GetFileList(mSysInfo, txtEncInput.Text, "*", lstFileName, lstDirName, ref pr);
 
-                        if (pr.RetValue == ProcResult.EResult.NG)
+                        if (pr.RetValue == ProcResult.EResult.AbNormal)
                         {
                             //INPUTパスにエラーがあったため、処理を中断する。
                             txtEncInput.SetError();
                             txtEncInput.Focus();
-                            MessageBox.Show(string.Format(ERR_MSG_WITH_PATH, pr.ErrorInfo.Content, pr.ErrorInfo.InputFile),
+                            MessageBox.Show(string.Format(ERR_MSG_WITH_PATH, pr.ErrorInfo.Content, pr.ErrorInfo.InputFile[0]),
                                 SysConst.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                             mSysInfo.TrcLog.WriteLog("手動暗号（ZIP圧縮込み）が異常終了しました。");
@@ -993,9 +993,9 @@ namespace ZALSARIX.SecureSeven.Secure7
                             lstFileName, lstDirName, strZipTempPath, optEncHighComp.Checked);
 
                         //圧縮したファイルを暗号化
-                        if (pr.RetValue == ProcResult.EResult.OK)
+                        if (pr.RetValue == ProcResult.EResult.Normal)
                         {
-                            pr = mEnc.FileCode(strZipTempPath, txtEncOutput.Text, strCodeKey, true, out blnSkipZip);
+                            pr = mEnc.FileCode(strZipTempPath, txtEncOutput.Text, strCodeKey, true, ref blnSkipZip);
                         }
                     }
                     //作成一時ファイル削除
@@ -1013,7 +1013,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         mSysInfo.TrcLog.WriteLog("手動暗号を開始します。");
                         mEnc.ProgStart(this, intTargetNum);
 
-                        pr = mEnc.FileCode(txtEncInput.Text, txtEncOutput.Text, strCodeKey, false, out blnSkipZip);
+                        pr = mEnc.FileCode(txtEncInput.Text, txtEncOutput.Text, strCodeKey, false, ref blnSkipZip);
                     }
                     //ディレクトリ内のファイル一括暗号処理
                     else
@@ -1024,14 +1024,14 @@ namespace ZALSARIX.SecureSeven.Secure7
                         lstDirName = new List<string>();
 
                         //対象のパス＼名称で作成
-                        FileUtils.GetFileList(mSysInfo, txtEncInput.Text, "*", lstFileName, lstDirName, out pr);
+                        FileUtils.GetFileList(mSysInfo, txtEncInput.Text, "*", lstFileName, lstDirName, ref pr);
 
-                        if (pr.RetValue == ProcResult.EResult.NG)
+                        if (pr.RetValue == ProcResult.EResult.AbNormal)
                         {
                             //INPUTパスにエラーがあったため、処理を中断する。
                             txtEncInput.SetError();
                             txtEncInput.Focus();
-                            MessageBox.Show(string.Format(ERR_MSG_WITH_PATH, pr.ErrorInfo.Content, pr.ErrorInfo.InputFile),
+                            MessageBox.Show(string.Format(ERR_MSG_WITH_PATH, pr.ErrorInfo.Content, pr.ErrorInfo.InputFile[0]),
                                 SysConst.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                             mSysInfo.TrcLog.WriteLog("手動暗号が異常終了しました。");
@@ -1055,7 +1055,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                         //一括処理
                         pr = mEnc.DirCode(txtEncInput.Text, lstFileName, lstDirName, txtEncOutput.Text,
-                            strCodeKey, out blnSkipZip);
+                            strCodeKey, ref blnSkipZip);
                     }
                 }
 
@@ -1064,7 +1064,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 mEnc.ProgDispose();
 
                 //ファイル削除を確認して行う
-                if (pr.RetValue == ProcResult.EResult.OK && mEnc.SkipFile.Count == 0)
+                if (pr.RetValue == ProcResult.EResult.Normal && mEnc.SkipFile.Count == 0)
                 {
                     if (chkEncDelete.Checked)
                     {
@@ -1087,7 +1087,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     MessageBox.Show("暗号化が正しく行われました。",
                         SysConst.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
-                else if(pr.RetValue == ProcResult.EResult.OK && mEnc.SkipFile.Count > 0)
+                else if(pr.RetValue == ProcResult.EResult.Normal && mEnc.SkipFile.Count > 0)
                 {
                     mSysInfo.TrcLog.WriteLog(strLogName + "が終了しましたが、スキップされたファイルが存在します。");
                     StringBuilder sb = new StringBuilder();
@@ -1105,7 +1105,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     mSysInfo.ErrLog.WriteLog(pr.ErrorInfo);
                     MessageBox.Show(sb.ToString(), SysConst.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
-                else if (pr.RetValue == ProcResult.EResult.Cancel)
+                else if (pr.RetValue == ProcResult.EResult.Stop)
                 {
                     mSysInfo.TrcLog.WriteLog(strLogName + "がキャンセルされました。");
                     MessageBox.Show("処理がキャンセルされました。", SysConst.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1374,7 +1374,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                         //暗号ファイルの場合、復号処理を行う
                         pr = mDec.FileReCode(txtDecInput.Text,
-                                    txtDecOutput.Text, strCodeKey, false, out blnSkipZip);
+                                    txtDecOutput.Text, strCodeKey, false, ref blnSkipZip);
                     }
                     else if (strExtension.Equals(".s7z"))
                     {
@@ -1396,13 +1396,13 @@ namespace ZALSARIX.SecureSeven.Secure7
                         }
                         //暗号ファイルの場合、復号処理を行う
                         pr = mDec.FileReCode(txtDecInput.Text,
-                                    strUnZipTempPath, strCodeKey, true, out blnSkipZip);
+                                    strUnZipTempPath, strCodeKey, true, ref blnSkipZip);
                         // The archive is unzipped only if decryption succeeded. The temporary file
                         // is then deleted either way.
-                        if (pr.RetValue == ProcResult.EResult.OK)
+                        if (pr.RetValue == ProcResult.EResult.Normal)
                         {
                             //復号した一時ファイルを出力先へ解凍する
-                            pr = mDec.Unzip(strUnZipTempPath, txtDecOutput.Text, out blnSkipZip);
+                            pr = mDec.Unzip(strUnZipTempPath, txtDecOutput.Text, ref blnSkipZip);
                         }
                         if (File.Exists(strUnZipTempPath))
                         {
@@ -1411,7 +1411,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     }
                     else
                     {
-                        pr.RetValue = AppCommon.ProcResult.EResult.NG;
+                        pr.RetValue = AppCommon.ProcResult.EResult.AbNormal;
 
                         //復号対象でないためエラー
                         pr.ErrorInfo = new ErrorInfo("復号処理", "指定されたファイルは暗号ファイルではありません。",
@@ -1433,14 +1433,14 @@ namespace ZALSARIX.SecureSeven.Secure7
                     sb.Append(";");
                     sb.Append("*.s7z");
 
-                    FileUtils.GetFileList(mSysInfo, txtDecInput.Text, sb.ToString(), lstFileName, lstDirName, out pr);
+                    FileUtils.GetFileList(mSysInfo, txtDecInput.Text, sb.ToString(), lstFileName, lstDirName, ref pr);
 
-                    if (pr.RetValue == ProcResult.EResult.NG)
+                    if (pr.RetValue == ProcResult.EResult.AbNormal)
                     {
                         //INPUTパスにエラーがあったため、処理を中断する。
                         txtDecInput.SetError();
                         txtDecInput.Focus();
-                        MessageBox.Show(string.Format(ERR_MSG_WITH_PATH, pr.ErrorInfo.Content, pr.ErrorInfo.InputFile),
+                        MessageBox.Show(string.Format(ERR_MSG_WITH_PATH, pr.ErrorInfo.Content, pr.ErrorInfo.InputFile[0]),
                             SysConst.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                         mSysInfo.TrcLog.WriteLog("手動復号が異常終了しました。");
@@ -1466,14 +1466,14 @@ namespace ZALSARIX.SecureSeven.Secure7
                     // The folder run also gets TempDir, since .s7z files in the folder need a
                     // temporary file for unzipping.
                     pr = mDec.DirReCode(txtDecInput.Text, lstFileName,lstDirName,
-                        txtDecOutput.Text,mSysInfo.TempDir, strCodeKey, out blnSkipZip);
+                        txtDecOutput.Text,mSysInfo.TempDir, strCodeKey, ref blnSkipZip);
                 }
 
                 //プログレスバー終了
                 mDec.ProgDispose();
 
                 //ファイル削除を確認して行う
-                if (pr.RetValue == ProcResult.EResult.OK)
+                if (pr.RetValue == ProcResult.EResult.Normal)
                 {
                     if (chkDecDelete.Checked)
                     {
@@ -1496,7 +1496,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     MessageBox.Show("復号化が正しく行われました。"
                         , SysConst.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
-                else if (pr.RetValue == ProcResult.EResult.Cancel)
+                else if (pr.RetValue == ProcResult.EResult.Stop)
                 {
                     mSysInfo.TrcLog.WriteLog("手動暗号がキャンセルされました。");
                     MessageBox.Show("処理がキャンセルされました。", SysConst.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
