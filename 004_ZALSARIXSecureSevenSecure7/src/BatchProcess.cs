@@ -95,6 +95,11 @@ namespace ZALSARIX.SecureSeven.Secure7
                     this.ErrorOutput(comLine, result);
                     return;
                 }
+                // 区切り文字で終わるフォルダ指定（隠しフォルダ）は、画面の暗号処理と同じく区切り文字を除く
+                if (comLine.InputFile[comLine.InputFile.Length - 1] == Path.DirectorySeparatorChar)
+                {
+                    comLine.InputFile = comLine.InputFile.Remove(comLine.InputFile.Length - 1);
+                }
                 // 出力先チェック
                 result = this.CheckOutputPath(comLine.OutputDir);
                 if (result.RetValue == ProcResult.EResult.AbNormal)

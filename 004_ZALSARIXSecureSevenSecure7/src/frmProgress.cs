@@ -47,32 +47,32 @@ namespace ZALSARIX.SecureSeven.Secure7
             // 
             // lblTotal
             // 
-            this.lblTotal.Location = new System.Drawing.Point(12, 9);
+            this.lblTotal.Location = new System.Drawing.Point(12, 6);
             this.lblTotal.Name = "lblTotal";
             this.lblTotal.Size = new System.Drawing.Size(376, 16);
             this.lblTotal.Text = "全体(0％)";
             // 
             // prgTotal
             // 
-            this.prgTotal.Location = new System.Drawing.Point(12, 28);
+            this.prgTotal.Location = new System.Drawing.Point(12, 24);
             this.prgTotal.Name = "prgTotal";
             this.prgTotal.Size = new System.Drawing.Size(376, 20);
             // 
             // lblFile
             // 
-            this.lblFile.Location = new System.Drawing.Point(12, 58);
+            this.lblFile.Location = new System.Drawing.Point(12, 50);
             this.lblFile.Name = "lblFile";
             this.lblFile.Size = new System.Drawing.Size(376, 16);
             // 
             // prgFile
             // 
-            this.prgFile.Location = new System.Drawing.Point(12, 77);
+            this.prgFile.Location = new System.Drawing.Point(12, 68);
             this.prgFile.Name = "prgFile";
             this.prgFile.Size = new System.Drawing.Size(376, 20);
             // 
             // btnCancel
             // 
-            this.btnCancel.Location = new System.Drawing.Point(313, 108);
+            this.btnCancel.Location = new System.Drawing.Point(313, 92);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 0;
@@ -82,7 +82,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             // 
             // frmProgress
             // 
-            this.ClientSize = new System.Drawing.Size(400, 142);
+            this.ClientSize = new System.Drawing.Size(400, 120);
             this.ControlBox = false;
             this.Controls.Add(this.lblTotal);
             this.Controls.Add(this.prgTotal);
