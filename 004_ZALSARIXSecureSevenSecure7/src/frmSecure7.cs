@@ -690,7 +690,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             try
             {
                 //取扱説明書ファイルのパスを指定
-                strReadMePath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\readme.txt";
+                strReadMePath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + System.IO.Path.DirectorySeparatorChar + "readme.txt";
                 //ファイルの存在チェック
                 if (!File.Exists(strReadMePath))
                 {
