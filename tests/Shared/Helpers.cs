@@ -62,7 +62,6 @@ namespace Secure7.Tests
         internal sealed class Message
         {
             internal List<string> To = new List<string>();
-            internal string Subject = string.Empty;
             internal string Body = string.Empty;
         }
 
@@ -140,8 +139,6 @@ namespace Secure7.Tests
             }
             else { raw = Encoding.ASCII.GetBytes(body); }
             msg.Body = enc.GetString(raw);
-            Match subj = Regex.Match(head, "^Subject:\\s*(.*)$", RegexOptions.Multiline);
-            msg.Subject = subj.Success ? subj.Groups[1].Value.Trim() : string.Empty;
         }
 
         public void Dispose()
