@@ -112,10 +112,11 @@ namespace Secure7.Tests
             EnterKey(fe, "txtKey" + row + "Check", check);
         }
 
-        /// <summary>保存に要る欄（バッチ出力先）を埋め、エラー帳票を切る</summary>
+        /// <summary>保存に要る欄（バッチ出力先・ログ出力先）を埋め、エラー帳票を切る</summary>
         private static void FillRequired(frmEnvironment fe)
         {
             F<ITextBox>(fe, "txtBatchDir").Text = TestEnv.NewDir("bat");
+            F<ITextBox>(fe, "txtLogOutput").Text = TestEnv.NewDir("log");
             F<ICheckBox>(fe, "chkErrReport").Checked = false;
         }
 
