@@ -83,13 +83,13 @@ namespace ZALSARIX.SecureSeven.Secure7
             // frmProgress
             // 
             this.ClientSize = new System.Drawing.Size(400, 120);
-            this.ControlBox = false;
             this.Controls.Add(this.lblTotal);
             this.Controls.Add(this.prgTotal);
             this.Controls.Add(this.lblFile);
             this.Controls.Add(this.prgFile);
             this.Controls.Add(this.btnCancel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.ControlBox = false;
             this.Name = "frmProgress";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
