@@ -40,9 +40,9 @@ namespace ZALSARIX.SecureSeven.PrintConService
             {
                 //ログ出力
                 AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("サービス開始", ex.Message, "", "", 99);
-                // The failure is written to the error log and the event log, and is not rethrown,
-                // so the service still reports as started.
-                gSysInfo.ErrLog.WriteLog(EI);
+                // The failure is written to the error log, when SysInfo could be made, and to the
+                // event log, and is not rethrown, so the service still reports as started.
+                if (gSysInfo != null) { gSysInfo.ErrLog.WriteLog(EI); }
 
                 //イベント ログ出力
                 string strData = "システムエラーが発生しました。\n" + ex.Message + "\n" + ex.StackTrace;

@@ -188,8 +188,9 @@ namespace ZALSARIX.SecureSeven.PrintConService
                             }
                     }
 
-                    // The thread wakes each second until the clock reaches second 0. Each minute
-                    // is checked once, so a matching minute prints at most once.
+                    // The thread wakes each second until the clock leaves the minute just checked,
+                    // even when a sleep overshoots second 0. Each minute is checked once, so a
+                    // matching minute prints at most once.
                     DateTime dtl;
                     //1秒間隔で時刻を監視
                     do
@@ -197,7 +198,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
                         Thread.Sleep(1000);
                         dtl = DateTime.Now;
                     }
-                    while (dtl.Second != 0 && mblnIsExecuting);
+                    while (int.Parse(dtl.ToString("HHmm")) == iTimer && mblnIsExecuting);
 
                     //強制的にＧＣ処理を行う
                     GC.Collect();

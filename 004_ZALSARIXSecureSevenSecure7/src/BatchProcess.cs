@@ -128,9 +128,8 @@ namespace ZALSARIX.SecureSeven.Secure7
                     {
                         // ファイルを指定している場合
                         strExt = Path.GetExtension(comLine.InputFile);
-                        // The extension test is case-sensitive, so a file named with ".S7F" falls
-                        // to the not-an-encrypted-file branch.
-                        if (strExt.Equals(".s7f"))
+                        // The extension test ignores case, as the folder listing does.
+                        if (strExt.Equals(".s7f", StringComparison.OrdinalIgnoreCase))
                         {
                             // 暗号ファイルを指定
                             result = decrypt.FileReCode(comLine.InputFile,
@@ -138,7 +137,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                                         comLine.KeyData,
                                                         false, ref blnUpdate);
                         }
-                        else if (strExt.Equals(".s7z"))
+                        else if (strExt.Equals(".s7z", StringComparison.OrdinalIgnoreCase))
                         {
                             // ZIP暗号ファイルを指定
                             strW = Path.GetFileName(comLine.InputFile);

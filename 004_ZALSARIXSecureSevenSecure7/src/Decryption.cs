@@ -34,6 +34,9 @@ namespace ZALSARIX.SecureSeven.Secure7
         /// <param name="intTotal">全体ファイル数</param>
         internal void ProgStart(Form frmParent, int intTotal)
         {
+            //スキップファイル
+            mlstSkipFile = new List<string>();
+
             mfrmPrg = new frmProgress();
             mfrmPrg.Show(frmParent);
             mfrmPrg.prgTotal.Maximum = intTotal;
@@ -44,6 +47,16 @@ namespace ZALSARIX.SecureSeven.Secure7
             mfrmPrg.Refresh();
             Application.DoEvents();
         }
+
+        /// <summary>
+        /// スキップファイルリスト
+        /// </summary>
+        private List<string> mlstSkipFile;
+
+        /// <summary>
+        /// スキップファイルリスト（上書き確認でスキップしたファイル）
+        /// </summary>
+        internal List<string> SkipFile { get { return mlstSkipFile; } }
 
         /// <summary>
         /// 進捗状況画面のクローズ
@@ -248,6 +261,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                             break;
                                         case SysConst.EMSG_Return.clsNo:
                                             // 同一ファイルあり時はスキップ
+                                            mlstSkipFile.Add(strInputFile);
                                             objRet.RetValue = ProcResult.EResult.Normal;
                                             return objRet;
                                         case SysConst.EMSG_Return.clsUpdateAll:
@@ -346,6 +360,9 @@ namespace ZALSARIX.SecureSeven.Secure7
                             }
                             intReadSize = objRead.Read(blnBufRead, 0, intBufSize);
                             intReadTotal = intReadTotal - intReadSize;
+
+                            // 読み込み中にファイルが短くなった場合は、読み込みエラー
+                            if ((intReadSize != intBufSize)) { throw new EndOfStreamException("ファイルの読み込み中にファイルサイズが変わりました。"); }
 
                             // 復号
                             if (DataCode.GetRecodeByte(blnBufRead, strKey, ref blnBufUnCode) == true)
@@ -507,7 +524,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     // Only ".s7f" files are decrypted straight into place. Every other listed file
                     // is treated as an ".s7z" folder archive: it is decrypted to a temp file and
                     // then unpacked.
-                    if (Path.GetExtension(lstInputS7[i]).Equals(".s7f"))
+                    if (Path.GetExtension(lstInputS7[i]).Equals(".s7f", StringComparison.OrdinalIgnoreCase))
                     {
                         // 対象ファイルパス取得
                         strDirPath = Path.GetDirectoryName(lstInputS7[i]);
@@ -613,9 +630,9 @@ namespace ZALSARIX.SecureSeven.Secure7
                         if (System.IO.File.Exists(strTempFile))
                             System.IO.File.Delete(strTempFile);
 
-                        // Only errors stop the run here. A cancel from the archive falls through
-                        // to the next listed file.
-                        if ((objRet.RetValue == ProcResult.EResult.AbNormal))
+                        // An error or a cancel from the archive ends the whole folder run, as for
+                        // an ".s7f" file.
+                        if ((objRet.RetValue != ProcResult.EResult.Normal))
                         {
                             // エラー返却
                             return objRet;
@@ -711,7 +728,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     {
 
                         // 共通ヘッダ分データ取得
-                        if ((objUnGzip.Read(blnFileHeadRead, 0, blnFileHeadRead.Length) > 0))
+                        if ((ReadFull(objUnGzip, blnFileHeadRead) > 0))
                         {
 
                             // 共通ファイルヘッダへ変換
@@ -728,7 +745,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         }
 
                         // ヘッダ部を取得
-                        while ((objUnGzip.Read(blnFileDataRead, 0, blnFileDataRead.Length) > 0))
+                        while ((ReadFull(objUnGzip, blnFileDataRead) > 0))
                         {
 
                             // ZIPファイルデータ構造体へ変換
@@ -736,7 +753,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                             // ファイル名取得
                             blnFileNameRead = new byte[strZipFileData.FileNameSize];
-                            objUnGzip.Read(blnFileNameRead, 0, blnFileNameRead.Length);
+                            ReadFull(objUnGzip, blnFileNameRead);
                             // Entry names are stored in code page 932 (Shift_JIS) and must be
                             // decoded with the same code page.
                             strFileName = System.Text.Encoding.GetEncoding(932).GetString(blnFileNameRead);
@@ -822,13 +839,17 @@ namespace ZALSARIX.SecureSeven.Secure7
                                                         // ファイル名取得
                                                         strOutputFileOnly = objDialogUpdate.FileName;
                                                         break;
-                                                    // Skip returns success from Unzip itself, so the
-                                                    // remaining entries of this archive are not
-                                                    // processed.
+                                                    // Skip passes over this entry's data and goes on
+                                                    // with the next entry of the archive.
                                                     case SysConst.EMSG_Return.clsNo:
                                                         // 同一ファイルあり時はスキップ
-                                                        objRet.RetValue = ProcResult.EResult.Normal;
-                                                        return objRet;
+                                                        mlstSkipFile.Add(strOutputFile);
+                                                        blnBufRead = new byte[1048576];
+                                                        while (intReadTotal > 0 && (intReadSize = objUnGzip.Read(blnBufRead, 0, (int)Math.Min(blnBufRead.Length, intReadTotal))) > 0)
+                                                        {
+                                                            intReadTotal = intReadTotal - intReadSize;
+                                                        }
+                                                        continue;
                                                     case SysConst.EMSG_Return.clsUpdateAll:
                                                         // ファイル名取得
                                                         strOutputFileOnly = objDialogUpdate.FileName;
@@ -913,6 +934,15 @@ namespace ZALSARIX.SecureSeven.Secure7
                                         intReadSize = objUnGzip.Read(blnBufRead, 0, intBufSize);
                                         intReadTotal = intReadTotal - intReadSize;
 
+                                        // データが途中で終わっている場合
+                                        if ((intReadSize == 0))
+                                        {
+                                            // エラー返却（ファイルデータ不正）
+                                            objRet.RetValue = ProcResult.EResult.AbNormal;
+                                            objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, strOutputDir, 20);
+                                            return objRet;
+                                        }
+
                                         // 出力ファイルに書き込み
                                         objWrite.Write(blnBufRead, 0, intReadSize);
 
@@ -973,7 +1003,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                     // single step.
                                     mfrmPrg.prgFile.Maximum = 1;
                                     mfrmPrg.prgFile.Value = 0;
-                                    mfrmPrg.lblFile.Text = string.Format("{0}({1}％)", strOutputFileOnly, 0);
+                                    mfrmPrg.lblFile.Text = string.Format("{0}({1}％)", Path.GetFileName(strFileName), 0);
                                     Application.DoEvents();
                                 }
 
@@ -1085,6 +1115,22 @@ namespace ZALSARIX.SecureSeven.Secure7
                 // anew in the loop.
                 GC.Collect();
             }
+        }
+
+        /// <summary>
+        /// バッファが埋まるまで読み込む（途中で終われば読めた分のバイト数を返す）
+        /// </summary>
+        /// <param name="objStream">読み込み元</param>
+        /// <param name="bytBuf">読み込み先</param>
+        private static int ReadFull(Stream objStream, byte[] bytBuf)
+        {
+            int intTotal = 0;
+            int intRead = 0;
+            while (intTotal < bytBuf.Length && (intRead = objStream.Read(bytBuf, intTotal, bytBuf.Length - intTotal)) > 0)
+            {
+                intTotal = intTotal + intRead;
+            }
+            return intTotal;
         }
 
         /// <summary>

@@ -376,6 +376,9 @@ namespace ZALSARIX.SecureSeven.Secure7
                     //ファイルから読み込む
                     intReadCount = fsInFile.Read(bytInpData, 0, intReadSize);
 
+                    //読み込み中にファイルが短くなった場合は、読み込みエラー
+                    if (intReadCount != intReadSize) { throw new EndOfStreamException("ファイルの読み込み中にファイルサイズが変わりました。"); }
+
                     //残りサイズ
                     lngRestSize = lngRestSize - intReadCount;
 
@@ -853,6 +856,9 @@ namespace ZALSARIX.SecureSeven.Secure7
                         //ファイルから読み込む
                         intReadCount = fsZipSource.Read(bytReadData, 0, intReadSize);
 
+                        //読み込み中にファイルが短くなった場合は、読み込みエラー
+                        if (intReadCount != intReadSize) { throw new EndOfStreamException("ファイルの読み込み中にファイルサイズが変わりました。"); }
+
                         //残りサイズ
                         intRestSize = intRestSize - intReadCount;
 
@@ -977,14 +983,14 @@ namespace ZALSARIX.SecureSeven.Secure7
             catch (IOException exIO)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exIO.Message, strInputDir, strZipFile, 19);
+                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exIO.Message, strInputDir, strZipFile, 12);
                 objRslt.ErrorInfo.Ex = exIO;
                 return objRslt;
             }
             catch (UnauthorizedAccessException exUnautho)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exUnautho.Message, strInputDir, strZipFile, 19);
+                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exUnautho.Message, strInputDir, strZipFile, 12);
                 objRslt.ErrorInfo.Ex = exUnautho;
                 return objRslt;
             }

@@ -332,7 +332,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 			}
 
 			// 出力ファイル拡張子チェック（「.bat」以外はエラー）
-			if (!Path.GetExtension(this.txtOutput.Text).Equals(".bat"))
+			if (!Path.GetExtension(this.txtOutput.Text).Equals(".bat", StringComparison.OrdinalIgnoreCase))
 			{
 				this.txtOutput.SetError();
 				this.txtOutput.Focus();

@@ -310,9 +310,9 @@ namespace ZALSARIX.SecureSeven.Secure7
             // 出力プリンタに指定があれば
             if (!string.IsNullOrEmpty(mSysInfo.OutputPrinter))
             {
-                // FindString matches by prefix and returns -1 when nothing matches, in which case
-                // the default printer is tried below.
-                this.listPrinter.SelectedIndex = this.listPrinter.FindString(mSysInfo.OutputPrinter);
+                // FindStringExact matches the whole name and returns -1 when nothing matches, in
+                // which case the default printer is tried below.
+                this.listPrinter.SelectedIndex = this.listPrinter.FindStringExact(mSysInfo.OutputPrinter);
             }
 
             // If neither the stored printer nor the default printer is found, nothing is selected.
@@ -321,7 +321,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 // 標準のプリンタをを初期選択にする
                 using (PrintDocument prtDocument = new PrintDocument())
                 {
-                    this.listPrinter.SelectedIndex = this.listPrinter.FindString(prtDocument.PrinterSettings.PrinterName);
+                    this.listPrinter.SelectedIndex = this.listPrinter.FindStringExact(prtDocument.PrinterSettings.PrinterName);
                 }
             }
 

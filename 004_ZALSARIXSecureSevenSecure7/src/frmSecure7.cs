@@ -1251,7 +1251,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     cboEncKey.SetError();
 
                     strErrMsg = string.Format("「設定キー({0:00})」の入力桁数が、設定された最小桁数を満たしていません。",
-                        cboEncKey.SelectedItem.SubItems[0].Value.ToString());
+                        cboEncKey.SelectedItem.SubItems[0].Value);
                     cboEncKey.Focus();
                 }
             }
@@ -1365,7 +1365,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     strExtension = Path.GetExtension(txtDecInput.Text);
                     mSysInfo.TrcLog.WriteLog("手動復号を開始します。");
                     //暗号ファイルのみを復号
-                    if (strExtension.Equals(".s7f"))
+                    if (strExtension.Equals(".s7f", StringComparison.OrdinalIgnoreCase))
                     {
                         intTargetNum = 1;
                         //1ファイル分の復号処理の場合
@@ -1376,7 +1376,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         pr = mDec.FileReCode(txtDecInput.Text,
                                     txtDecOutput.Text, strCodeKey, false, ref blnSkipZip);
                     }
-                    else if (strExtension.Equals(".s7z"))
+                    else if (strExtension.Equals(".s7z", StringComparison.OrdinalIgnoreCase))
                     {
                         intTargetNum = 1;
                         //1ファイル分の復号処理の場合
@@ -1475,7 +1475,8 @@ namespace ZALSARIX.SecureSeven.Secure7
                 //ファイル削除を確認して行う
                 if (pr.RetValue == ProcResult.EResult.Normal)
                 {
-                    if (chkDecDelete.Checked)
+                    // スキップしたファイルがあれば、復号していない元ファイルを残す
+                    if (chkDecDelete.Checked && mDec.SkipFile.Count == 0)
                     {
                         //復号の場合はもとファイルや元フォルダを削除する
                         if (File.Exists(txtDecInput.Text))
@@ -1637,7 +1638,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     cboDecKey.SetError();
 
                     strErrMsg = string.Format("「設定キー({0:00})」の入力桁数が、設定された最小桁数を満たしていません。",
-                        cboDecKey.SelectedItem.SubItems[0].Value.ToString());
+                        cboDecKey.SelectedItem.SubItems[0].Value);
                     cboDecKey.Focus();
                 }
             }

@@ -69,6 +69,12 @@ namespace Secure7.Tests
             Assert.NotEqual(plain, other);
             // 空のキーは失敗
             Assert.False(DataCode.GetCodeByte(plain, "", ref coded));
+
+            // 文字列は日本語のまま暗号化され、文字列の復号で戻る
+            string text = null;
+            Assert.True(DataCode.GetCodeWords("秘密の鍵", "key1", ref coded));
+            Assert.True(DataCode.GetRecodeByte(coded, "key1", ref text));
+            Assert.Equal("秘密の鍵", text);
         }
 
         [Fact]
@@ -104,11 +110,14 @@ namespace Secure7.Tests
             {
                 rep.SaveTmpFile(csv, new ErrorInfo("バッチ暗号処理", "一件目のエラー", "/in/a.txt", "/out", 16));
                 rep.SaveTmpFile(csv, new ErrorInfo("バッチ復号処理", "二件目のエラー", "/in/b.s7f", "/out", 20));
-                Assert.Equal(3, File.ReadAllLines(csv, Encoding.GetEncoding("Shift_JIS")).Length);
-                string text = PdfPrinter.PrintAndRead(() => rep.PrintReportFile(csv, PdfPrinter.Name), "一件目のエラー", "二件目のエラー");
+                // 内容に " を含むエラー（例外の文言によくある）
+                rep.SaveTmpFile(csv, new ErrorInfo("バッチ復号処理", "ファイル \"c.s7f\" が見つかりません。", "/in/c.s7f", "/out", 12));
+                Assert.Equal(4, File.ReadAllLines(csv, Encoding.GetEncoding("Shift_JIS")).Length);
+                string text = PdfPrinter.PrintAndRead(() => rep.PrintReportFile(csv, PdfPrinter.Name), "一件目のエラー", "二件目のエラー", "が見つかりません。");
                 Assert.Contains("一件目のエラー", text);
                 Assert.Contains("二件目のエラー", text);
                 Assert.Contains("/in/b.s7f", text);
+                Assert.Contains("ファイル \"c.s7f\" が見つかりません。", text);
             }
         }
 

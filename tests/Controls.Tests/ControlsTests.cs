@@ -239,6 +239,21 @@ namespace Secure7.Tests
         }
 
         [Fact]
+        public void LabelBorderStaysOnTheOutlineWhenPartlyRepainted()
+        {
+            // 他の画面がラベルの一部だけを覆って離れたときの描き直し
+            ILabel lbl = new ILabel { Size = new Size(100, 40), BackColor = Color.White, BorderColor = Color.Red };
+            using (Bitmap bmp = new Bitmap(100, 40))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                typeof(ILabel).GetMethod("OnPaint", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(lbl, new object[] { new PaintEventArgs(g, new Rectangle(20, 10, 30, 10)) });
+                Assert.NotEqual(Color.Red.ToArgb(), bmp.GetPixel(20, 15).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(0, 15).ToArgb());
+            }
+        }
+
+        [Fact]
         public void MathRoundsAwayFromOrTowardZero()
         {
             Assert.Equal(1.3m, ZALSARIX.Common.cs.Function.Math.RoundUp(1.21m, 1));

@@ -113,6 +113,25 @@ namespace Secure7.Tests
         }
 
         [Fact]
+        public void ArchiveCutShortIsRefusedWithCode20()
+        {
+            // 解凍元の最後のファイルのデータが途中で切れている（壊れた圧縮ファイル）
+            string dir = TestEnv.NewDir("cut");
+            File.WriteAllBytes(Path.Combine(dir, "a.bin"), new byte[5000]);
+            string tmp = Path.Combine(mSysInfo.TempDir, "cut.tmp");
+            Assert.Equal(ProcResult.EResult.Normal, new Encryption(true).CreateZip(dir, new List<string> { Path.Combine(dir, "a.bin") }, new List<string>(), tmp, false).RetValue);
+            MemoryStream raw = new MemoryStream();
+            using (Stream s = new Lz4Net.Lz4DecompressionStream(File.OpenRead(tmp), true)) { s.CopyTo(raw); }
+            using (Stream s = new Lz4Net.Lz4CompressionStream(File.Create(tmp), 1048576, Lz4Net.Lz4Mode.Fast, true)) { s.Write(raw.ToArray(), 0, (int)raw.Length - 1000); }
+
+            bool blnUpdate = false;
+            ProcResult pr = null;
+            Assert.True(System.Threading.Tasks.Task.Run(() => pr = new Decryption(true).Unzip(tmp, mBack, ref blnUpdate)).Wait(30000));
+            Assert.Equal(ProcResult.EResult.AbNormal, pr.RetValue);
+            Assert.Equal(20, pr.ErrorInfo.ErrorCode);
+        }
+
+        [Fact]
         public void WrongKeyAndExistingOutputAreRefused()
         {
             string src = Path.Combine(MakeTree(), "a.txt");

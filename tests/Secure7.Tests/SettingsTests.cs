@@ -25,12 +25,20 @@ namespace Secure7.Tests
         private sealed class MessageBoxes : IDisposable
         {
             internal readonly List<string> Texts = new List<string>();
+            /// <summary>上書き確認で押すボタン（表示された確認画面は UpdDialogs に控える）</summary>
+            internal string UpdAnswer;
+            internal readonly List<Form> UpdDialogs = new List<Form>();
             private readonly Timer mTimer = new Timer { Interval = 100 };
 
             internal MessageBoxes()
             {
                 mTimer.Tick += (s, e) =>
                 {
+                    foreach (frmUpdDialog f in Application.OpenForms.OfType<frmUpdDialog>().Except(UpdDialogs).ToArray())
+                    {
+                        UpdDialogs.Add(f);
+                        F<Button>(f, UpdAnswer).PerformClick();
+                    }
                     foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
                     {
                         Texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
@@ -408,6 +416,64 @@ namespace Secure7.Tests
             txt.Text = "pw";
             F<Button>(fl, "btnOK").PerformClick();
             Assert.Equal(SysConst.EMSG_Return.OK, fl.Result);
+        }
+
+        #endregion
+
+        #region 手動復号（上書き確認）
+
+        /// <summary>files をこの順に入れた圧縮暗号ファイル name.s7z（キー "k"）を dir に作る</summary>
+        private static void MakeArchive(string dir, string name, params string[] files)
+        {
+            string tmp = Path.Combine(new SysInfo().TempDir, name + ".tmp");
+            bool blnUpdate = false;
+            Encryption enc = new Encryption(true);
+            Assert.Equal(ProcResult.EResult.Normal, enc.CreateZip(Path.GetDirectoryName(files[0]), files.ToList(), new List<string>(), tmp, false).RetValue);
+            Assert.Equal(ProcResult.EResult.Normal, enc.FileCode(tmp, dir, "k", true, ref blnUpdate).RetValue);
+            File.Delete(tmp);
+        }
+
+        /// <summary>フォルダを手入力キー "k" で、元を削除する指定で復号する</summary>
+        private void DecryptFolder(string encDir, string outDir, string updAnswer)
+        {
+            frmSecure7 fs = OpenMain();
+            F<TabControl>(fs, "tabCode").SelectedTab = F<TabPage>(fs, "tabCodeDec");
+            F<IRadioButton>(fs, "optDecHand").Checked = true;
+            F<ITextBox>(fs, "txtDecHand").Text = "k";
+            F<ITextBox>(fs, "txtDecConfirm").Text = "k";
+            F<ITextBox>(fs, "txtDecInput").Text = encDir;
+            F<ITextBox>(fs, "txtDecOutput").Text = outDir;
+            F<ICheckBox>(fs, "chkDecDelete").Checked = true;
+            mMsg.UpdAnswer = updAnswer;
+            Call(fs, "btnDecOK_Click", null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void SkippedEntryKeepsTheRestAndTheSourceAndCancelStopsTheFolder()
+        {
+            string src = TestEnv.NewDir("src");
+            File.WriteAllText(Path.Combine(src, "a.txt"), "新しい a");
+            File.WriteAllText(Path.Combine(src, "b.txt"), "b");
+            string encDir = TestEnv.NewDir("enc"), outDir = TestEnv.NewDir("out");
+            MakeArchive(encDir, "d", Path.Combine(src, "a.txt"), Path.Combine(src, "b.txt"));
+            File.WriteAllText(Path.Combine(outDir, "a.txt"), "古い a");
+
+            // a.txt をスキップ：b.txt は解凍され、復号していない元フォルダは残る
+            DecryptFolder(encDir, outDir, "btnNo");
+            Assert.Single(mMsg.UpdDialogs);
+            Assert.Equal(new[] { "復号化が正しく行われました。" }, mMsg.Texts);
+            Assert.Equal("古い a", File.ReadAllText(Path.Combine(outDir, "a.txt")));
+            Assert.Equal("b", File.ReadAllText(Path.Combine(outDir, "b.txt")));
+            Assert.True(File.Exists(Path.Combine(encDir, "d.s7z")));
+
+            // 1 つ目の圧縮ファイルでキャンセル：2 つ目は処理しない
+            MakeArchive(encDir, "e", Path.Combine(src, "a.txt"));
+            mMsg.Texts.Clear();
+            mMsg.UpdDialogs.Clear();
+            DecryptFolder(encDir, outDir, "btnCancel");
+            Assert.Single(mMsg.UpdDialogs);
+            Assert.Equal(new[] { "処理がキャンセルされました。" }, mMsg.Texts);
+            Assert.True(Directory.Exists(encDir));
         }
 
         #endregion

@@ -55,16 +55,16 @@ namespace ZALSARIX.SecureSeven.AppCommon
                 sb.Append(errInfo.ErrorDate + SEP);
                 sb.Append(errInfo.ErrorPos + SEP);
                 // Content and the joined file lists are wrapped in quotes so the commas inside
-                // them stay in one field. A '"' inside a value is not doubled, so TextFieldParser
-                // can misread that row.
-                sb.Append(@"""" + errInfo.Content + @""",");
+                // them stay in one field. A '"' inside a value is doubled, as TextFieldParser
+                // expects inside a quoted field.
+                sb.Append(@"""" + errInfo.Content.Replace(@"""", @"""""") + @""",");
                 sb.Append(@"""");
                 // The paths are joined with ',' inside the quotes. PrintReportFile splits field 3
                 // on ',' to get them back, so a path containing a comma comes back as two entries.
-                if (errInfo.InputFile != null) { sb.Append(string.Join(",", errInfo.InputFile)); }
+                if (errInfo.InputFile != null) { sb.Append(string.Join(",", errInfo.InputFile).Replace(@"""", @"""""")); }
                 sb.Append(@""",");
                 sb.Append(@"""");
-                if (errInfo.OutputFile != null) { sb.Append(string.Join(",", errInfo.OutputFile)); }
+                if (errInfo.OutputFile != null) { sb.Append(string.Join(",", errInfo.OutputFile).Replace(@"""", @"""""")); }
                 sb.Append(@""",");
                 sb.Append(errInfo.ErrorCode);
                 sw.WriteLine(sb.ToString());
@@ -320,6 +320,11 @@ namespace ZALSARIX.SecureSeven.AppCommon
                     msr = null;
                 }
                 throw;
+            }
+            finally
+            {
+                // ページごとに作るフォントを解放
+                if (fontObject != null) { fontObject.Dispose(); }
             }
         }
     }

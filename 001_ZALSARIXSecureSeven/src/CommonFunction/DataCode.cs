@@ -27,7 +27,8 @@ namespace ZALSARIX.SecureSeven.CommonFunction
             {
                 // 入力値を
                 // C4Custom_Encryptionへ引き渡せる形に実施する。
-                bytIn = Encoding.ASCII.GetBytes(strWord);
+                // （復号側の GetRecodeByte と同じ Shift_JIS で、日本語も失わない）
+                bytIn = Encoding.GetEncoding("Shift_JIS").GetBytes(strWord);
 
                 // 出力値を格納するbyte[]配列を準備する。
                 bytOut = new byte[bytIn.Length];

@@ -109,10 +109,9 @@ namespace ZALSARIX.Common.cs.BasicForm
             // only its own panel.
             if (stbdevent.Panel == this)
             {
-                // Width scales Value against the span Maximum minus Minimum; with the defaults 1
-                // and 100 the span is 99, so Value 99 already fills the panel and Value 100
-                // overfills it slightly; Minimum is not subtracted from Value.
-                int intWidth = (int)((double)Value * stbdevent.Bounds.Width / (mintMaximum - mintMinimum));
+                // Width scales Value minus Minimum against the span Maximum minus Minimum; with the
+                // defaults 1 and 100, Value 1 is empty and Value 100 fills the panel.
+                int intWidth = (int)((double)(Value - mintMinimum) * stbdevent.Bounds.Width / (mintMaximum - mintMinimum));
                 Brush brushForeColor = new SolidBrush(ForeColor);
                 stbdevent.Graphics.FillRectangle(brushForeColor, stbdevent.Bounds.X, stbdevent.Bounds.Y,
                                        intWidth, stbdevent.Bounds.Height);

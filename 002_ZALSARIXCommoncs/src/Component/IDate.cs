@@ -89,6 +89,9 @@ namespace ZALSARIX.Common.cs.Component
             ///
             container.Add(this);
 
+            //年・月・日の表示項目をクリア
+            this.Fields.Clear();
+
             InitializeComponent();
 
             //テキスト編集イベントで日付エラーを解除

@@ -112,6 +112,10 @@ namespace ZALSARIX.Common.cs.Component
             ///
             container.Add(this);
 
+            //年・月・日の表示項目をクリア
+            this.Fields.Clear();
+            this.DisplayFields.Clear();
+
             InitializeComponent();
 
             #region 表示形式は、g eeを追加

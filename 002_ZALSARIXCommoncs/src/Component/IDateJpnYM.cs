@@ -83,9 +83,10 @@ namespace ZALSARIX.Common.cs.Component
         public IDateJpnYM(System.ComponentModel.IContainer container)
             : base(container)
         {
-            // This overload does not clear Fields and DisplayFields first, unlike the
-            // parameterless one.
             container.Add(this);
+            //フィールドをクリアしておかないと、自動生成ポップアップ時にエラーとなる為。
+            this.Fields.Clear();
+            this.DisplayFields.Clear();
             InitializeComponent();
             this.DisplayFields.AddRange("g ee/MM");
             

@@ -68,8 +68,10 @@ namespace ZALSARIX.Common.cs.Component
         public IDateYM(System.ComponentModel.IContainer container)
             : base(container)
         {
-            // This overload does not clear Fields and DisplayFields before adding the pattern.
             container.Add(this);
+            //フィールドをクリアしておかないと、自動生成ポップアップ時にエラーとなる為。
+            this.Fields.Clear();
+            this.DisplayFields.Clear();
             InitializeComponent();
             this.DisplayFields.AddRange("yyyy/MM");
             

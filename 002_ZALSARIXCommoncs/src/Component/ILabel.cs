@@ -75,13 +75,15 @@ namespace ZALSARIX.Common.cs.Component
         /// <param name="e"></param>
         protected override void OnPaint(PaintEventArgs e)
         {
-            // The fill and border use the clip rectangle, not the client area, so a partial
-            // repaint draws a border around just the invalidated region.
+            // The fill and border use the client area, so a partial repaint still draws the
+            // border only around the whole label.
             if (mblnSetBorder == true)
             {
-                Rectangle rect = e.ClipRectangle;
-                // The brush is not disposed here; a new one is created on every paint.
-                e.Graphics.FillRectangle(new SolidBrush(this.BackColor), rect);
+                Rectangle rect = this.ClientRectangle;
+                using (SolidBrush brush = new SolidBrush(this.BackColor))
+                {
+                    e.Graphics.FillRectangle(brush, rect);
+                }
                 ControlPaint.DrawBorder(e.Graphics, rect, mclrBorder, ButtonBorderStyle.Solid);
             }
             // The base label paints its text over the fill and border.

@@ -74,6 +74,8 @@ namespace ZALSARIX.Common.cs.Component
 				g.DrawLine(p, 0, 0, 0, intBottom);
 				g.DrawLine(p, intRight, 0, intRight, intBottom);
 				g.DrawLine(p, 0, intBottom, intRight, intBottom);
+				p.Dispose();
+				g.Dispose();
 			}
 			base.OnPaint(e);
 		}
