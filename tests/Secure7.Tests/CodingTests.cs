@@ -126,7 +126,9 @@ namespace Secure7.Tests
 
             bool blnUpdate = false;
             ProcResult pr = null;
-            Assert.True(System.Threading.Tasks.Task.Run(() => pr = new Decryption(true).Unzip(tmp, mBack, ref blnUpdate)).Wait(30000));
+            System.Threading.Thread unzip = new System.Threading.Thread(() => pr = new Decryption(true).Unzip(tmp, mBack, ref blnUpdate)) { IsBackground = true };
+            unzip.Start();
+            Assert.True(unzip.Join(30000));
             Assert.Equal(ProcResult.EResult.AbNormal, pr.RetValue);
             Assert.Equal(20, pr.ErrorInfo.ErrorCode);
         }
