@@ -425,7 +425,9 @@ namespace Secure7.Tests
         /// <summary>files をこの順に入れた圧縮暗号ファイル name.s7z（キー "k"）を dir に作る</summary>
         private static void MakeArchive(string dir, string name, params string[] files)
         {
-            string tmp = Path.Combine(new SysInfo().TempDir, name + ".tmp");
+            string strTempDir = new SysInfo().TempDir;
+            Directory.CreateDirectory(strTempDir);
+            string tmp = Path.Combine(strTempDir, name + ".tmp");
             bool blnUpdate = false;
             Encryption enc = new Encryption(true);
             Assert.Equal(ProcResult.EResult.Normal, enc.CreateZip(Path.GetDirectoryName(files[0]), files.ToList(), new List<string>(), tmp, false).RetValue);
