@@ -165,7 +165,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
                                 catch
                                 {
                                     //なりすましを行いファイルを印刷
-                                    using (SecureSeven.CommonFunction.ImpersobationUtil.GetImpersonationContext(mMain.gSysInfo.PriAccount, mMain.gSysInfo.PriDomain, mMain.gSysInfo.PriPassword))
+                                    using (SecureSeven.CommonFunction.ImpersonationUtil.GetImpersonationContext(mMain.gSysInfo.PriAccount, mMain.gSysInfo.PriDomain, mMain.gSysInfo.PriPassword))
                                     {
                                         // If this retry also throws, the outer catch logs it and
                                         // the delete below is skipped, so the file is kept.

@@ -434,7 +434,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 						// The impersonation context is disposed at once. It is opened only so that
 						// a wrong domain, account or password throws here, before the settings are
 						// saved.
-						using(ImpersobationUtil.GetImpersonationContext(this.txtPriAccount.Text, this.cboPriDomain.SelectedValue.ToString(), this.txtPriPass.Text))
+						using(ImpersonationUtil.GetImpersonationContext(this.txtPriAccount.Text, this.cboPriDomain.SelectedValue.ToString(), this.txtPriPass.Text))
 						{
 						}
 					}

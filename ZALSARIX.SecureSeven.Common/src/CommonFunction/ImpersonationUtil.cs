@@ -8,7 +8,7 @@ namespace ZALSARIX.SecureSeven.CommonFunction
     /// <summary>
     /// なりすまし（偽装）ユーティリティクラス
     /// </summary>
-    public static class ImpersobationUtil
+    public static class ImpersonationUtil
     {
         private const int LOGON32_LOGON_INTERACTIVE = 2;
         private const int LOGON32_PROVIDER_DEFAULT = 0;
