@@ -364,7 +364,7 @@ namespace ZALSARIX.SecureSeven.AppCommon
                 // Fields read before the failure keep their new values, and later fields keep
                 // their old or initial values. TabooDir and Trial may then not be set for this
                 // load.
-                ErrorInfo err_info = new ErrorInfo("レジストリ情報取得", ex.Message, "", "", 99);
+                ErrorInfo err_info = new ErrorInfo("レジストリ情報取得", ex.Message, "", "", (int)MsgCode.SystemOtherErr);
                 this.mErrLog.WriteLog(err_info);
                 return false;
             }

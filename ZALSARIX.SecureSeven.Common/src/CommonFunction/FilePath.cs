@@ -145,7 +145,7 @@ namespace ZALSARIX.SecureSeven.CommonFunction
                 // Error code 99 marks a dialog failure. This path writes through mSysInfo, so it
                 // fails with a NullReferenceException if Dispose already ran.
                 ZALSARIX.SecureSeven.AppCommon.ErrorInfo errInfo =
-                        new ZALSARIX.SecureSeven.AppCommon.ErrorInfo("ファイル選択", ex.Message, "", "", 99);
+                        new ZALSARIX.SecureSeven.AppCommon.ErrorInfo("ファイル選択", ex.Message, "", "", (int)ZALSARIX.SecureSeven.AppCommon.MsgCode.SystemOtherErr);
                 // If WriteLog throws here, the exception leaves the method and the message box is
                 // not shown.
                 this.mSysInfo.ErrLog.WriteLog(errInfo);
@@ -259,7 +259,7 @@ namespace ZALSARIX.SecureSeven.CommonFunction
             catch (Exception ex)
             {
                 ZALSARIX.SecureSeven.AppCommon.ErrorInfo errInfo =
-                        new ZALSARIX.SecureSeven.AppCommon.ErrorInfo("ファイル保存", ex.Message, "", "", 99);
+                        new ZALSARIX.SecureSeven.AppCommon.ErrorInfo("ファイル保存", ex.Message, "", "", (int)ZALSARIX.SecureSeven.AppCommon.MsgCode.SystemOtherErr);
                 this.mSysInfo.ErrLog.WriteLog(errInfo);
 
                 System.Windows.Forms.MessageBox.Show(
@@ -326,7 +326,7 @@ namespace ZALSARIX.SecureSeven.CommonFunction
             catch (Exception ex)
             {
                 ZALSARIX.SecureSeven.AppCommon.ErrorInfo errInfo =
-                        new ZALSARIX.SecureSeven.AppCommon.ErrorInfo("フォルダ選択", ex.Message, "", "", 99);
+                        new ZALSARIX.SecureSeven.AppCommon.ErrorInfo("フォルダ選択", ex.Message, "", "", (int)ZALSARIX.SecureSeven.AppCommon.MsgCode.SystemOtherErr);
                 this.mSysInfo.ErrLog.WriteLog(errInfo);
 
                 System.Windows.Forms.MessageBox.Show(
