@@ -142,7 +142,7 @@ namespace ZALSARIX.SecureSeven.AppCommon
                 // The registry value must be a DWORD, because the unboxing cast to Int32 throws on
                 // any other stored type. The default is 1048576 bytes, which is 1 MB. The value is
                 // widened to long for storage.
-                this.mlngLogSize = (Int32)RegAcc.EntryGet(SysConst.EBaseKey.LOCAL_MACHINE, reg_key, reg_value, (Int32)1048576);
+                this.mlngLogSize = (Int32)RegAcc.EntryGet(SysConst.EBaseKey.LOCAL_MACHINE, reg_key, reg_value, 1048576);
                 reg_value = "Min";
                 // The value is stored as an encoded byte array and read back through DataCode with
                 // the fixed tag "INOSKEY". If the value is missing or cannot be decoded, the
