@@ -208,7 +208,7 @@ namespace ZALSARIX.Common.cs.Component
                 #region 年が1桁のとき'0'を付ける
                 // A first character that is not a digit is taken as the era sign, which means the
                 // text was entered with an era.
-                string s = this.Text.ToString().Substring(0, 1);
+                string s = this.Text.Substring(0, 1);
                 int i = 0;
                 if (!int.TryParse(s, out i))
                 {
@@ -223,7 +223,7 @@ namespace ZALSARIX.Common.cs.Component
                         this.Text = this.Text + "/01";
                     }
                     //月はあるが、日がない時は日を初期化
-                    if (nCount == 2 && this.Text.ToString().Substring(this.Text.Length - 1, 1).Equals("/"))
+                    if (nCount == 2 && this.Text.Substring(this.Text.Length - 1, 1).Equals("/"))
                     {
                         // A year and month with an empty day gets day 01 appended.
                         this.Text = this.Text + "01";
@@ -303,7 +303,7 @@ namespace ZALSARIX.Common.cs.Component
                         #region 年が1桁のとき'0'を付ける
                         // The same padding as on leave is applied to a calendar pick, so both
                         // paths store a full date.
-                        string s = this.Text.ToString().Substring(0, 1);
+                        string s = this.Text.Substring(0, 1);
                         int i = 0;
                         if (!int.TryParse(s, out i))
                         {
@@ -314,7 +314,7 @@ namespace ZALSARIX.Common.cs.Component
                                 this.Text = this.Text + "/01";
                             }
                             //月はあるが、日がない時は日を初期化
-                            if (nCount == 2 && this.Text.ToString().Substring(this.Text.Length - 1, 1).Equals("/"))
+                            if (nCount == 2 && this.Text.Substring(this.Text.Length - 1, 1).Equals("/"))
                             {
                                 this.Text = this.Text + "01";
                             }

@@ -187,7 +187,7 @@ namespace ZALSARIX.Common.cs.Component
             {
                 error = blnIsError;
                 backColor = this.BackColor;
-                blnIsChange = true; ;
+                blnIsChange = true;
                 this.Text = DisplayText;
                 blnIsChange = false;
                 blnIsError = error;
@@ -269,7 +269,7 @@ namespace ZALSARIX.Common.cs.Component
                     Text = this.Text + "/01";
                     blnIsChange = false;
                 }
-                if (cntchar == 2 && this.Text.ToString().Substring(this.Text.Length - 1, 1).Equals("/"))
+                if (cntchar == 2 && this.Text.Substring(this.Text.Length - 1, 1).Equals("/"))
                 {
                     blnIsChange = true;
                     Text = this.Text + "01";
@@ -370,7 +370,7 @@ namespace ZALSARIX.Common.cs.Component
 
                             this.Text = this.Text + "/01";
                         }
-                        if (cntchar == 2 && this.Text.ToString().Substring(this.Text.Length - 1, 1).Equals("/"))
+                        if (cntchar == 2 && this.Text.Substring(this.Text.Length - 1, 1).Equals("/"))
                         {
                             this.Text = this.Text + "01";
                         }

@@ -75,7 +75,7 @@ namespace ZALSARIX.Common.cs.Component
         }
 
         public INumber(IContainer container)
-            : base((IContainer)container)
+            : base(container)
         {
             container.Add(this);
 

@@ -67,7 +67,7 @@ namespace ZALSARIX.Common.cs.Component
         }
 
         public IRichTextBox(IContainer container)
-            : base((IContainer)container)
+            : base(container)
         {
             container.Add(this);
 

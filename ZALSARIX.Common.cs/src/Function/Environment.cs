@@ -23,7 +23,7 @@ namespace ZALSARIX.Common.cs.Function
             {
                 // Only the first address returned is used; its order and family (IPv4 or IPv6) are
                 // left to DNS.
-                IPAddress[] ipAddress = Dns.GetHostAddresses(Dns.GetHostName().ToString());
+                IPAddress[] ipAddress = Dns.GetHostAddresses(Dns.GetHostName());
                 return ipAddress[0].ToString();
             }
             catch
