@@ -124,8 +124,7 @@ namespace ZALSARIX.Common.cs.Component
                         // The interface is matched by its full name and the found type is compared
                         // with the compiled one, so a same-named interface from another assembly
                         // is not cast.
-                        Type interFace = parentCtrl.GetType().GetInterface("ZALSARIX.Common.cs.Interface.IPrsInterface");
-                        if (interFace == typeof(IPrsInterface))
+                        if (parentCtrl.GetType().GetInterface("ZALSARIX.Common.cs.Interface.IPrsInterface") == typeof(IPrsInterface))
                         {
                             IPrsInterface = (IPrsInterface)parentCtrl;
                         }

@@ -149,8 +149,7 @@ namespace ZALSARIX.Common.cs.Component
                     {
                         // The interface is matched by its full name and the found type is compared
                         // with the compiled one before the cast.
-                        Type interFace = parentCtrl.GetType().GetInterface("ZALSARIX.Common.cs.Interface.IPrsInterface");
-                        if (interFace == typeof(IPrsInterface))
+                        if (parentCtrl.GetType().GetInterface("ZALSARIX.Common.cs.Interface.IPrsInterface") == typeof(IPrsInterface))
                         {
                             IPrsInterface = (IPrsInterface)parentCtrl;
                         }
