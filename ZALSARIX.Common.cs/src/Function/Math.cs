@@ -75,10 +75,8 @@ namespace ZALSARIX.Common.cs.Function
             try
             {
                 decimal decArugument = System.Math.Abs(TargetNumber);
-                // The ratio is scaled by 100 extra and rounded half away from zero; e.g. 0.12345
-                // with 1 place gives 1234.5, rounded to 1235, then 12.35 is rounded to 12.4...
-                // shown as 12.3 after dividing by 10? No: 1235 / 10 = 123.5, which is 12.345% at 1
-                // decimal place rounded to 123.5 and means 12.3?
+                // 百分率にして指定の小数桁で四捨五入（0から遠い方へ）する。
+                // 例: 0.12345、小数1桁 → 123.45 → 123 → 12.3（%）
                 decArugument *= (decimal)System.Math.Pow(10, CalcPlaces + 2);
                 decArugument = System.Math.Round(decArugument, MidpointRounding.AwayFromZero);
                 decArugument /= (decimal)System.Math.Pow(10, CalcPlaces);
