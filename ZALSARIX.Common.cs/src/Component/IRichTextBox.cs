@@ -1,9 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.ComponentModel;
-using System.ComponentModel.Design;
-using System.ComponentModel.Design.Serialization;
 using System.Resources;
 using System.Diagnostics.CodeAnalysis;
 using GrapeCity.Win.Editors;
@@ -12,70 +10,64 @@ using ZALSARIX.Common.cs.Interface;
 namespace ZALSARIX.Common.cs.Component
 {
     [LicenseProvider(typeof(LicenseProvider))]
-	public class INumber : GcNumber
+	public class IRichTextBox : GcRichTextBox
 	{
-        private bool blnIsUpdateObserved = true;
-        private bool blnCanDispDropDown = false;
+		private bool blnIsUpdateObserved = true;
         private Color clrActiveBackColor = Color.Honeydew;
         private Color clrErrorBackColor = Color.LightPink;
         private ZALSARIX.Common.cs.Interface.IPrsInterface IPrsInterface;
         private bool blnIsError = false;
-        private GrapeCity.Win.Editors.GcShortcut gcShortcut;
         private System.ComponentModel.IContainer components = null;
-        /// <summary>
-        /// データ編集監視の有無
-        /// </summary>
-        [Browsable(true)]
-        [DefaultValue(true)]
-        [Description("データ編集監視の有無を取得または設定")]
-        
-        public bool I_IsUpdateObserved
-        {
-            get { return blnIsUpdateObserved; }
-            set { blnIsUpdateObserved = value; }
-        }
-
-        /// <summary>
-        /// ドロップダウンでの電卓表示
-        /// </summary>
-        [DefaultValue(false)]
-        [Description("ドロップダウンで電卓を表示するかどうか設定")]
-        [Browsable(true)]
-        public bool I_CanDispDropDown
-        {
-            get { return blnCanDispDropDown; }
-            set { blnCanDispDropDown = value; }
-        }
 
         /// <summary>
         /// フォーカス時の背景色
         /// </summary>
-        [Description("フォーカス時の背景色を取得または設定")]
         [Browsable(true)]
+        [Description("フォーカス時の背景色を取得または設定")]
         public Color I_ActiveBackColor
         {
             get { return clrActiveBackColor; }
             set { clrActiveBackColor = value; }
         }
+
         /// <summary>
         /// エラー設定時の背景色
         /// </summary>
-        [Browsable(true)]
         [Description("エラー設定時の背景色を取得または設定")]
+        [Browsable(true)]
         public Color I_ErrorBackColor
         {
             get { return clrErrorBackColor; }
             set { clrErrorBackColor = value; }
         }
-
-        public INumber()
-		{
-			InitializeComponent();
-            this.TextChanged += ITextChanged;
+        /// <summary>
+        /// データ編集監視の有無
+        /// </summary>
+        [Description("データ編集監視の有無を取得または設定")]
+        [DefaultValue(true)]
+        [Browsable(true)]
+        public bool I_IsUpdateObserved
+        {
+            get
+            {
+                return blnIsUpdateObserved;
+            }
+            set
+            {
+                blnIsUpdateObserved = value;
+            }
         }
 
-        public INumber(IContainer container)
-            : base((IContainer)container)
+        public IRichTextBox()
+		{
+			InitializeComponent();
+			
+			this.TextChanged += ITextChanged;
+
+        }
+
+        public IRichTextBox(IContainer container)
+            : base(container)
         {
             container.Add(this);
 
@@ -111,25 +103,14 @@ namespace ZALSARIX.Common.cs.Component
 
         }
 
-        protected override void OnKeyDown(KeyEventArgs e)
-        {
-            if (blnCanDispDropDown == false)
-            {
-                if (e.KeyCode == Keys.F4 || (e.KeyCode == Keys.Down && e.Modifiers == Keys.Alt))
-                {
-                    e.Handled = true;
-                }
-            }
-            base.OnKeyDown(e);
-        }
-
         protected override void OnEnter(EventArgs e)
         {
-            if (blnIsError == false)
+            if(blnIsError==false)
             {
                 this.BackColor = clrActiveBackColor;
             }
             base.OnEnter(e);
+
         }
 
         protected override void OnLeave(EventArgs e)
@@ -176,33 +157,14 @@ namespace ZALSARIX.Common.cs.Component
 
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
-            this.gcShortcut = new GrapeCity.Win.Editors.GcShortcut(this.components);
-            ((System.ComponentModel.ISupportInitialize)(this)).BeginInit();
             this.SuspendLayout();
             // 
-            // INumber
+            // IRichTextBox
             // 
-            this.ContentAlignment = System.Drawing.ContentAlignment.MiddleRight;
-            this.DisabledForeColor = System.Drawing.Color.DimGray;
-            this.Fields.IntegerPart.MinDigits = 1;
-            this.FlatStyle = GrapeCity.Win.Editors.FlatStyleEx.Popup;
-            this.Font = new System.Drawing.Font("ＭＳ ゴシック", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.HighlightText = true;
-            this.ImeMode = System.Windows.Forms.ImeMode.Disable;
-            this.Padding = new System.Windows.Forms.Padding(3, 1, 3, 1);
-            this.gcShortcut.SetShortcuts(this, new GrapeCity.Win.Editors.ShortcutCollection(
-                new System.Windows.Forms.Keys[] { System.Windows.Forms.Keys.Return, System.Windows.Forms.Keys.Up, System.Windows.Forms.Keys.Down },
-                new object[] { this.gcShortcut, this.gcShortcut, this.gcShortcut },
-                new string[] { "NextControl", "PreviousControl", "NextControl" }));
-            this.Size = new System.Drawing.Size(120, 24);
-            this.Spin.AllowSpin = false;
-            this.Spin.Increment = 0;
-            this.Spin.SpinOnKeys = false;
-            ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
+            this.Font = new System.Drawing.Font("ＭＳ ゴシック", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
-    }
-
+	}
 }
