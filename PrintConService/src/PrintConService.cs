@@ -39,7 +39,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
             catch (Exception ex)
             {
                 //ログ出力
-                AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("サービス開始", ex.Message, "", "", 99);
+                AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("サービス開始", ex.Message, "", "", (int)AppCommon.MsgCode.SystemOtherErr);
                 // The failure is written to the error log, when SysInfo could be made, and to the
                 // event log, and is not rethrown, so the service still reports as started.
                 if (gSysInfo != null) { gSysInfo.ErrLog.WriteLog(EI); }
@@ -77,7 +77,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
             catch (Exception ex)
             {
                 //ログ出力
-                AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("サービス停止", ex.Message, "", "", 99);
+                AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("サービス停止", ex.Message, "", "", (int)AppCommon.MsgCode.SystemOtherErr);
                 gSysInfo.ErrLog.WriteLog(EI);
 
                 //イベント ログ出力

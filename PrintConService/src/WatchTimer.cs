@@ -69,7 +69,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
             catch (Exception ex)
             {
                 //ログ出力
-                AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("時刻監視開始", ex.Message, "", "", 99);
+                AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("時刻監視開始", ex.Message, "", "", (int)AppCommon.MsgCode.SystemOtherErr);
                 mMain.gSysInfo.ErrLog.WriteLog(EI);
 
                 //イベント ログ出力
@@ -105,7 +105,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
                 catch (Exception ex)
                 {
                     //ログ出力
-                    AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("時刻監視停止", ex.Message, "", "", 99);
+                    AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("時刻監視停止", ex.Message, "", "", (int)AppCommon.MsgCode.SystemOtherErr);
                     mMain.gSysInfo.ErrLog.WriteLog(EI);
 
                     //イベント ログ出力
@@ -181,7 +181,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
                             catch (Exception ex)
                             {
                                 //ログ出力
-                                AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("監視印刷", ex.Message, "", "", 99);
+                                AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("監視印刷", ex.Message, "", "", (int)AppCommon.MsgCode.SystemOtherErr);
                                 mMain.gSysInfo.ErrLog.WriteLog(EI);
 
                                 mMain.gSysInfo.TrcLog.WriteLog("監視印刷が異常終了しました。");
@@ -210,7 +210,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
             catch (Exception ex)
             {
                 //ログ出力
-                AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("時刻監視スレッド", ex.Message, "", "", 99);
+                AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("時刻監視スレッド", ex.Message, "", "", (int)AppCommon.MsgCode.SystemOtherErr);
                 mMain.gSysInfo.ErrLog.WriteLog(EI);
 
                 //イベント ログ出力
