@@ -15,7 +15,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
         private AppCommon.ErrorReport mErrRep;
         
         /// <summary>
-        /// Runs WathInterfaceTimer. It is created in StartWatch and cleared in StopWatch.
+        /// Runs WatchInterfaceTimer. It is created in StartWatch and cleared in StopWatch.
         /// </summary>
         private Thread mtrdWatch;
 
@@ -58,7 +58,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
             try
             {
                 //時刻監視スレッド 開始
-                mtrdWatch = new Thread(WathInterfaceTimer);
+                mtrdWatch = new Thread(WatchInterfaceTimer);
 
                 //スレッドの開始状態をSTAに変更
                 mtrdWatch.SetApartmentState(ApartmentState.STA);
@@ -121,7 +121,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
             }
         }
 
-        private void WathInterfaceTimer()
+        private void WatchInterfaceTimer()
         {
             int iTimer = 0;
 
