@@ -133,10 +133,10 @@ namespace ZALSARIX.SecureSeven.PrintConService
 
                 while (mblnIsExecuting)
                 {
-                    DateTime dblTimeNow = DateTime.Now;
+                    DateTime dtmTimeNow = DateTime.Now;
                     // Hour and minute become one number, e.g. 09:05 gives 905 and 17:30 gives
                     // 1730, so PrintTime must be configured in the same HHmm form without a colon.
-                    iTimer = int.Parse(dblTimeNow.ToString("HHmm"));
+                    iTimer = int.Parse(dtmTimeNow.ToString("HHmm"));
 
                     // Settings are reread from the registry on every pass, so a changed print time
                     // or printer takes effect without restarting the service.
