@@ -15,7 +15,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
         private AppCommon.ErrorReport mErrRep;
         
         /// <summary>
-        /// Runs WathInterfaceTimer. It is created in StartWatch and cleared in StopWatch.
+        /// Runs WatchInterfaceTimer. It is created in StartWatch and cleared in StopWatch.
         /// </summary>
         private Thread mtrdWatch;
 
@@ -58,7 +58,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
             try
             {
                 //時刻監視スレッド 開始
-                mtrdWatch = new Thread(WathInterfaceTimer);
+                mtrdWatch = new Thread(WatchInterfaceTimer);
 
                 //スレッドの開始状態をSTAに変更
                 mtrdWatch.SetApartmentState(ApartmentState.STA);
@@ -69,7 +69,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
             catch (Exception ex)
             {
                 //ログ出力
-                AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("時刻監視開始", ex.Message, "", "", 99);
+                AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("時刻監視開始", ex.Message, "", "", (int)AppCommon.MsgCode.SystemOtherErr);
                 mMain.gSysInfo.ErrLog.WriteLog(EI);
 
                 //イベント ログ出力
@@ -105,7 +105,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
                 catch (Exception ex)
                 {
                     //ログ出力
-                    AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("時刻監視停止", ex.Message, "", "", 99);
+                    AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("時刻監視停止", ex.Message, "", "", (int)AppCommon.MsgCode.SystemOtherErr);
                     mMain.gSysInfo.ErrLog.WriteLog(EI);
 
                     //イベント ログ出力
@@ -121,7 +121,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
             }
         }
 
-        private void WathInterfaceTimer()
+        private void WatchInterfaceTimer()
         {
             int iTimer = 0;
 
@@ -133,10 +133,10 @@ namespace ZALSARIX.SecureSeven.PrintConService
 
                 while (mblnIsExecuting)
                 {
-                    DateTime dblTimeNow = DateTime.Now;
+                    DateTime dtmTimeNow = DateTime.Now;
                     // Hour and minute become one number, e.g. 09:05 gives 905 and 17:30 gives
                     // 1730, so PrintTime must be configured in the same HHmm form without a colon.
-                    iTimer = int.Parse(dblTimeNow.ToString("HHmm"));
+                    iTimer = int.Parse(dtmTimeNow.ToString("HHmm"));
 
                     // Settings are reread from the registry on every pass, so a changed print time
                     // or printer takes effect without restarting the service.
@@ -181,7 +181,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
                             catch (Exception ex)
                             {
                                 //ログ出力
-                                AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("監視印刷", ex.Message, "", "", 99);
+                                AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("監視印刷", ex.Message, "", "", (int)AppCommon.MsgCode.SystemOtherErr);
                                 mMain.gSysInfo.ErrLog.WriteLog(EI);
 
                                 mMain.gSysInfo.TrcLog.WriteLog("監視印刷が異常終了しました。");
@@ -210,7 +210,7 @@ namespace ZALSARIX.SecureSeven.PrintConService
             catch (Exception ex)
             {
                 //ログ出力
-                AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("時刻監視スレッド", ex.Message, "", "", 99);
+                AppCommon.ErrorInfo EI = new AppCommon.ErrorInfo("時刻監視スレッド", ex.Message, "", "", (int)AppCommon.MsgCode.SystemOtherErr);
                 mMain.gSysInfo.ErrLog.WriteLog(EI);
 
                 //イベント ログ出力
