@@ -179,7 +179,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                             result.RetValue = ProcResult.EResult.AbNormal;
                             result.ErrorInfo = new ErrorInfo("バッチ復号処理",
                                                              "指定されたファイルは暗号ファイルではありません。",
-                                                             comLine.InputFile, comLine.OutputDir, 20);
+                                                             comLine.InputFile, comLine.OutputDir, (int)MsgCode.FileNotKeyFormat);
                         }
                     }
                     else
@@ -361,7 +361,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         result.ErrorInfo = new ErrorInfo("バッチ暗号処理",
                                                          "ファイルアクセス中にエラーとなりました。",
                                                          encrypt.SkipFile.ToArray(),
-                                                         null, 12);
+                                                         null, (int)MsgCode.FileAccessErr);
                         mSysInfo.ErrLog.WriteLog(result.ErrorInfo);
                         this.OutputErrorReport(result.ErrorInfo);
                     }
@@ -378,11 +378,11 @@ namespace ZALSARIX.SecureSeven.Secure7
                 // set to 99 first so the exit code holds even if ErrorOutput then throws.
                 try
                 {
-                    mintResult = 99;
+                    mintResult = (int)MsgCode.SystemOtherErr;
                     result.RetValue = ProcResult.EResult.AbNormal;
                     result.ErrorInfo = new ErrorInfo("バッチ処理",
                                                      e.Message, comLine.InputFile,
-                                                     comLine.OutputDir, 99);
+                                                     comLine.OutputDir, (int)MsgCode.SystemOtherErr);
                     this.ErrorOutput(comLine, result);
                 }
                 catch{}
@@ -492,7 +492,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("対象チェック処理",
                                                  "パスの長さが許容範囲を超えている為、処理を行う事ができません。",
-                                                 strInputFile, string.Empty, 19);
+                                                 strInputFile, string.Empty, (int)MsgCode.RangeOver);
                 return result;
             }
             // ファイル・フォルダの存在チェック
@@ -502,7 +502,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("対象チェック処理",
                                                  "指定されたファイル・フォルダが存在しない為、処理を中断致しました。",
-                                                 strInputFile, string.Empty, 10);
+                                                 strInputFile, string.Empty, (int)MsgCode.FolderNotExist);
                 return result;
             }
             // 入力対象にファイルがいるかのチェック
@@ -541,7 +541,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     result.RetValue = ProcResult.EResult.AbNormal;
                     result.ErrorInfo = new ErrorInfo("対象チェック処理",
                                                      "指定パスに処理禁止フォルダを含んでいる為、処理を行うことができません。",
-                                                     strInputFile, string.Empty, 15);
+                                                     strInputFile, string.Empty, (int)MsgCode.HiddenDirPath);
                     return result;
                 }
             }
@@ -554,7 +554,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("対象チェック処理",
                                                  "ネットワーク上の共有フォルダは指定できません。",
-                                                 strInputFile, string.Empty, 17);
+                                                 strInputFile, string.Empty, (int)MsgCode.SharedPath);
                 return result;
             }
 
@@ -577,7 +577,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("出力先チェック処理",
                                                  "パスの長さが許容範囲を超えている為、処理を行う事ができません。",
-                                                 string.Empty, strOutputDir, 19);
+                                                 string.Empty, strOutputDir, (int)MsgCode.RangeOver);
                 return result;
             }
             // ディレクトリの存在チェック
@@ -587,7 +587,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("出力先チェック処理",
                                                  "指定されたファイル・フォルダが存在しない為、処理を中断致しました。",
-                                                 string.Empty, strOutputDir, 10);
+                                                 string.Empty, strOutputDir, (int)MsgCode.FolderNotExist);
                 return result;
             }
             // 指定パスが処理禁止フォルダかをチェック
@@ -601,7 +601,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     result.RetValue = ProcResult.EResult.AbNormal;
                     result.ErrorInfo = new ErrorInfo("出力先チェック処理",
                                                      "指定パスに処理禁止フォルダを含んでいる為、処理を行うことができません。",
-                                                     string.Empty, strOutputDir, 15);
+                                                     string.Empty, strOutputDir, (int)MsgCode.HiddenDirPath);
                     return result;
                 }
             }
@@ -613,7 +613,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("出力先チェック処理",
                                                  "ネットワーク上の共有フォルダは指定できません。",
-                                                 string.Empty, strOutputDir, 17);
+                                                 string.Empty, strOutputDir, (int)MsgCode.SharedPath);
                 return result;
             }
 

@@ -115,7 +115,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 {
                     // エラー返却（パスの長さ）
                     objRet.RetValue = ProcResult.EResult.AbNormal;
-                    objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, 19);
+                    objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, (int)MsgCode.RangeOver);
                     return objRet;
                 }
 
@@ -127,7 +127,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 {
                     // エラー返却（ファイルデータ不正）
                     objRet.RetValue = ProcResult.EResult.AbNormal;
-                    objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "ファイルデータが不正の為、処理を中断致しました。", strInputFile, "", 20);
+                    objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "ファイルデータが不正の為、処理を中断致しました。", strInputFile, "", (int)MsgCode.FileNotKeyFormat);
                     return objRet;
                 }
 
@@ -155,7 +155,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     {
                         // エラー返却（ファイルデータ不正）
                         objRet.RetValue = ProcResult.EResult.AbNormal;
-                        objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "ファイルデータが不正の為、処理を中断致しました。", strInputFile, "", 20);
+                        objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "ファイルデータが不正の為、処理を中断致しました。", strInputFile, "", (int)MsgCode.FileNotKeyFormat);
                         return objRet;
                     }
 
@@ -173,7 +173,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     {
                         // エラー返却（ファイルデータ不正）
                         objRet.RetValue = ProcResult.EResult.AbNormal;
-                        objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "ファイルデータが不正の為、処理を中断致しました。", strInputFile, "", 20);
+                        objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "ファイルデータが不正の為、処理を中断致しました。", strInputFile, "", (int)MsgCode.FileNotKeyFormat);
                         return objRet;
                     }
 
@@ -284,7 +284,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 {
                                     // エラー返却（フルパスチェック）
                                     objRet.RetValue = ProcResult.EResult.AbNormal;
-                                    objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, 19);
+                                    objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, (int)MsgCode.RangeOver);
                                     return objRet;
                                 }
                             }
@@ -447,7 +447,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // パスの長さエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, 19);
+                objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, (int)MsgCode.RangeOver);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
@@ -455,7 +455,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // ファイルアクセスエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, 12);
+                objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, (int)MsgCode.FileAccessErr);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
@@ -463,7 +463,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // ファイルアクセスエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, 12);
+                objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, (int)MsgCode.FileAccessErr);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
@@ -471,7 +471,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // 復号処理でエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, 99);
+                objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, (int)MsgCode.SystemOtherErr);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
@@ -536,7 +536,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         {
                             // エラー返却（パスの長さ）
                             objRet.RetValue = ProcResult.EResult.AbNormal;
-                            objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputPath, 19);
+                            objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputPath, (int)MsgCode.RangeOver);
                             return objRet;
                         }
 
@@ -586,7 +586,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         {
                             // エラー返却（パスの長さ）
                             objRet.RetValue = ProcResult.EResult.AbNormal;
-                            objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputPath, 19);
+                            objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputPath, (int)MsgCode.RangeOver);
                             return objRet;
                         }
 
@@ -651,7 +651,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     {
                         // エラー返却（パスの長さ）
                         objRet.RetValue = ProcResult.EResult.AbNormal;
-                        objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputPath, 19);
+                        objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputPath, (int)MsgCode.RangeOver);
                         return objRet;
                     }
                     // 出力フォルダの存在確認
@@ -691,7 +691,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // 復号処理でエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", exp.Message, strInputDir, strOutputDir, 99);
+                objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", exp.Message, strInputDir, strOutputDir, (int)MsgCode.SystemOtherErr);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
@@ -739,7 +739,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                             {
                                 // エラー返却（ファイルデータ不正）
                                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                                objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, "", 20);
+                                objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, "", (int)MsgCode.FileNotKeyFormat);
                                 return objRet;
                             }
                         }
@@ -781,7 +781,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 {
                                     // エラー返却（ファイルデータ不正）
                                     objRet.RetValue = ProcResult.EResult.AbNormal;
-                                    objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, strOutputDir, 20);
+                                    objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, strOutputDir, (int)MsgCode.FileNotKeyFormat);
                                     return objRet;
                                 }
 
@@ -790,7 +790,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 {
                                     // エラー返却（パスの長さ）
                                     objRet.RetValue = ProcResult.EResult.AbNormal;
-                                    objRet.ErrorInfo = new ErrorInfo("解凍処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputDir, 19);
+                                    objRet.ErrorInfo = new ErrorInfo("解凍処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputDir, (int)MsgCode.RangeOver);
                                     return objRet;
                                 }
 
@@ -868,7 +868,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                             {
                                                 // エラー返却（フルパスチェック）
                                                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                                                objRet.ErrorInfo = new ErrorInfo("解凍処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputDir, 19);
+                                                objRet.ErrorInfo = new ErrorInfo("解凍処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputDir, (int)MsgCode.RangeOver);
                                                 return objRet;
                                             }
                                         }
@@ -939,7 +939,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                         {
                                             // エラー返却（ファイルデータ不正）
                                             objRet.RetValue = ProcResult.EResult.AbNormal;
-                                            objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, strOutputDir, 20);
+                                            objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, strOutputDir, (int)MsgCode.FileNotKeyFormat);
                                             return objRet;
                                         }
 
@@ -1015,7 +1015,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 {
                                     // エラー返却（ファイルデータ不正）
                                     objRet.RetValue = ProcResult.EResult.AbNormal;
-                                    objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, strOutputDir, 20);
+                                    objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, strOutputDir, (int)MsgCode.FileNotKeyFormat);
                                     return objRet;
                                 }
 
@@ -1065,7 +1065,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // パスの長さエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputFile, 19);
+                objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputFile, (int)MsgCode.RangeOver);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
@@ -1073,7 +1073,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // ファイルアクセスエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputFile, 12);
+                objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputFile, (int)MsgCode.FileAccessErr);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
@@ -1081,7 +1081,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // ファイルアクセスエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputFile, 12);
+                objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputFile, (int)MsgCode.FileAccessErr);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
@@ -1089,7 +1089,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // 解凍処理でエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputDir, 99);
+                objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputDir, (int)MsgCode.SystemOtherErr);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }

@@ -170,7 +170,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 if (strOutputFile.Length > 256)
                 {
                     objRslt.RetValue = ProcResult.EResult.AbNormal;
-                    objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, 19);
+                    objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, (int)MsgCode.RangeOver);
                     return objRslt;
                 }
 
@@ -263,7 +263,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         if (strOutputFile.Length > 256)
                         {
                             objRslt.RetValue = ProcResult.EResult.AbNormal;
-                            objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, 19);
+                            objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, (int)MsgCode.RangeOver);
                             return objRslt;
                         }
                     }
@@ -456,28 +456,28 @@ namespace ZALSARIX.SecureSeven.Secure7
             catch (PathTooLongException exPathTooLong)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", exPathTooLong.Message, strInputFile, strOutputDir, 19);
+                objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", exPathTooLong.Message, strInputFile, strOutputDir, (int)MsgCode.RangeOver);
                 objRslt.ErrorInfo.Ex = exPathTooLong;
                 return objRslt;
             }
             catch (IOException exIO)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", exIO.Message, strInputFile, strOutputDir, 12);
+                objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", exIO.Message, strInputFile, strOutputDir, (int)MsgCode.FileAccessErr);
                 objRslt.ErrorInfo.Ex = exIO;
                 return objRslt;
             }
             catch (UnauthorizedAccessException exUnautho)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", exUnautho.Message, strInputFile, strOutputDir, 12);
+                objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", exUnautho.Message, strInputFile, strOutputDir, (int)MsgCode.FileAccessErr);
                 objRslt.ErrorInfo.Ex = exUnautho;
                 return objRslt;
             }
             catch (Exception ex)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", ex.Message, strInputFile, strOutputDir, 99);
+                objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", ex.Message, strInputFile, strOutputDir, (int)MsgCode.SystemOtherErr);
                 objRslt.ErrorInfo.Ex = ex;
                 return objRslt;
             }
@@ -566,7 +566,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     if (strOutDir.Length > 256)
                     {
                         objRslt.RetValue = ProcResult.EResult.AbNormal;
-                        objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", string.Empty, strOutDir, 19);
+                        objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", string.Empty, strOutDir, (int)MsgCode.RangeOver);
                         return objRslt;
                     }
 
@@ -608,7 +608,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     if (strOutDir.Length > 256)
                     {
                         objRslt.RetValue = ProcResult.EResult.AbNormal;
-                        objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", string.Empty, strOutDir, 19);
+                        objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", string.Empty, strOutDir, (int)MsgCode.RangeOver);
                         return objRslt;
                     }
                     if (!Directory.Exists(strOutDir))
@@ -642,7 +642,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             catch (Exception ex)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", ex.Message, strInputDir, strOutputDir, 99);
+                objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", ex.Message, strInputDir, strOutputDir, (int)MsgCode.SystemOtherErr);
                 objRslt.ErrorInfo.Ex = ex;
                 return objRslt;
             }
@@ -707,7 +707,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 if (strZipFile.Length > 256)
                 {
                     objRslt.RetValue = ProcResult.EResult.AbNormal;
-                    objRslt.ErrorInfo = new ErrorInfo("圧縮処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputDir, strZipFile, 19);
+                    objRslt.ErrorInfo = new ErrorInfo("圧縮処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputDir, strZipFile, (int)MsgCode.RangeOver);
                     return objRslt;
                 }
 
@@ -976,28 +976,28 @@ namespace ZALSARIX.SecureSeven.Secure7
             catch (PathTooLongException exPathTooLong)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exPathTooLong.Message, strInputDir, strZipFile, 19);
+                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exPathTooLong.Message, strInputDir, strZipFile, (int)MsgCode.RangeOver);
                 objRslt.ErrorInfo.Ex = exPathTooLong;
                 return objRslt;
             }
             catch (IOException exIO)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exIO.Message, strInputDir, strZipFile, 12);
+                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exIO.Message, strInputDir, strZipFile, (int)MsgCode.FileAccessErr);
                 objRslt.ErrorInfo.Ex = exIO;
                 return objRslt;
             }
             catch (UnauthorizedAccessException exUnautho)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exUnautho.Message, strInputDir, strZipFile, 12);
+                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exUnautho.Message, strInputDir, strZipFile, (int)MsgCode.FileAccessErr);
                 objRslt.ErrorInfo.Ex = exUnautho;
                 return objRslt;
             }
             catch (Exception ex)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", ex.Message, strInputDir, strZipFile, 99);
+                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", ex.Message, strInputDir, strZipFile, (int)MsgCode.SystemOtherErr);
                 objRslt.ErrorInfo.Ex = ex;
                 return objRslt;
             }

@@ -184,7 +184,7 @@ namespace ZALSARIX.SecureSeven.Secure7 {
                     ErrorInfo objErrInfo
                         = new ErrorInfo("システム起動",
                                         ex.Message,
-                                        "", "", 99);
+                                        "", "", (int)MsgCode.SystemOtherErr);
                     gSysInfo.ErrLog.WriteLog(objErrInfo);  // ログ書き込み
 
                     // Only unattended "-A" runs route the failure to a report or mail. Interactive

@@ -139,7 +139,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 			{
 				// All handlers log through mSysInfo. If SysInfo was never set, the catch block
 				// itself throws.
-				ErrorInfo ERR = new ErrorInfo("バッチ作成 画面起動時処理", ex.Message, "", "", 99);
+				ErrorInfo ERR = new ErrorInfo("バッチ作成 画面起動時処理", ex.Message, "", "", (int)MsgCode.SystemOtherErr);
 				this.mSysInfo.ErrLog.WriteLog(ERR);
 				MessageBox.Show(ex.Message, "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -160,7 +160,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 			}
 			catch(Exception ex)
 			{
-				ErrorInfo ERR = new ErrorInfo("バッチ作成 画面表示時処理", ex.Message, "", "", 99);
+				ErrorInfo ERR = new ErrorInfo("バッチ作成 画面表示時処理", ex.Message, "", "", (int)MsgCode.SystemOtherErr);
 				this.mSysInfo.ErrLog.WriteLog(ERR);
 				MessageBox.Show(ex.Message, "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -194,7 +194,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 			}
 			catch(Exception ex)
 			{
-				ErrorInfo ERR = new ErrorInfo("バッチ作成 参照ボタン押下時処理", ex.Message, "", "", 99);
+				ErrorInfo ERR = new ErrorInfo("バッチ作成 参照ボタン押下時処理", ex.Message, "", "", (int)MsgCode.SystemOtherErr);
 				this.mSysInfo.ErrLog.WriteLog(ERR);
 				MessageBox.Show(ex.Message, "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -232,7 +232,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 			}
 			catch(Exception ex)
 			{
-				ErrorInfo ERR = new ErrorInfo("バッチ作成 出力処理", ex.Message, "", "", 99);
+				ErrorInfo ERR = new ErrorInfo("バッチ作成 出力処理", ex.Message, "", "", (int)MsgCode.SystemOtherErr);
 				this.mSysInfo.ErrLog.WriteLog(ERR);
 				MessageBox.Show(ex.Message, "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -256,7 +256,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 			}
 			catch(Exception ex)
 			{
-				ErrorInfo ERR = new ErrorInfo("バッチ作成 キャンセル処理", ex.Message, "", "", 99);
+				ErrorInfo ERR = new ErrorInfo("バッチ作成 キャンセル処理", ex.Message, "", "", (int)MsgCode.SystemOtherErr);
 				this.mSysInfo.ErrLog.WriteLog(ERR);
 				MessageBox.Show(ex.Message, "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}

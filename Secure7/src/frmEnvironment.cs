@@ -659,7 +659,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                                                          ex.Message,
                                                                          "",
                                                                          "",
-                                                                         99);
+                                                                         (int)AppCommon.MsgCode.SystemOtherErr);
                 this.mSysInfo.ErrLog.WriteLog(objErrInfo);
 
                 MessageBox.Show(ex.Message, "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
