@@ -453,7 +453,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 // Key numbers are accepted only from 1 to 99. "0", "100" and non-numeric text are
                 // all rejected.
                 if (intCheck < 1 ||
-                    intCheck > 99)
+                    intCheck > SysConst.cKeyNum)
                 {
                     blnCheck = false;
                 }

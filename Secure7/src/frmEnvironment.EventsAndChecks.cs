@@ -260,7 +260,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 			// All 99 key slots are scanned in order and the loop stops at the first bad slot, so
 			// only one error is reported per save. A slot is checked only when its key or its
 			// confirmation is filled; a slot with both empty is skipped.
-			for(int intIndex = 0; intIndex <= 99 - 1; intIndex++)
+			for(int intIndex = 0; intIndex <= SysConst.cKeyNum - 1; intIndex++)
 			{
 				if(!string.IsNullOrEmpty(this.mlstKeyInfo[intIndex].KeyData) || !string.IsNullOrEmpty(this.mlstKeyInfo[intIndex].KeyCheck))
 				{

@@ -195,7 +195,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                 //設定キーの存在を確認し
                 //存在するキーのみ総合リストのアイテムに設定する
-                for (int index = 1; index <= 99; index++)
+                for (int index = 1; index <= SysConst.cKeyNum; index++)
                 {
                     // Slot 1 is stored under the bare value name and slots 2 to 99 carry their
                     // number as a suffix. For example, slot 1 is "DefaultKey" and slot 7 is
@@ -887,7 +887,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     // and index 2 the display label (see SetKeyCombo). This relies on
                     // CheckEncInput having already rejected SelectedIndex == -1, otherwise
                     // SelectedItem would be null here.
-                    strCodeKey = cboEncKey.SelectedItem.SubItems[1].Value.ToString();
+                    strCodeKey = cboEncKey.SelectedItem.SubItems[(int)EKeyColIndex.Value].Value.ToString();
                 }
 
                 #endregion
@@ -1246,12 +1246,12 @@ namespace ZALSARIX.SecureSeven.Secure7
             else
             {
                 //設定キー
-                if (cboEncKey.SelectedItem.SubItems[1].Value.ToString().Length < mSysInfo.KeyMin)
+                if (cboEncKey.SelectedItem.SubItems[(int)EKeyColIndex.Value].Value.ToString().Length < mSysInfo.KeyMin)
                 {
                     cboEncKey.SetError();
 
                     strErrMsg = string.Format("「設定キー({0:00})」の入力桁数が、設定された最小桁数を満たしていません。",
-                        cboEncKey.SelectedItem.SubItems[0].Value);
+                        cboEncKey.SelectedItem.SubItems[(int)EKeyColIndex.No].Value);
                     cboEncKey.Focus();
                 }
             }
@@ -1350,7 +1350,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 {
                     // Index 1 is the key text for the chosen slot. An item is guaranteed to be
                     // selected only because CheckDecInput ran first.
-                    strCodeKey = cboDecKey.SelectedItem.SubItems[1].Value.ToString();
+                    strCodeKey = cboDecKey.SelectedItem.SubItems[(int)EKeyColIndex.Value].Value.ToString();
                 }
 
                 #endregion
@@ -1633,12 +1633,12 @@ namespace ZALSARIX.SecureSeven.Secure7
             else
             {
                 //設定キー
-                if (cboDecKey.SelectedItem.SubItems[1].Value.ToString().Length < mSysInfo.KeyMin)
+                if (cboDecKey.SelectedItem.SubItems[(int)EKeyColIndex.Value].Value.ToString().Length < mSysInfo.KeyMin)
                 {
                     cboDecKey.SetError();
 
                     strErrMsg = string.Format("「設定キー({0:00})」の入力桁数が、設定された最小桁数を満たしていません。",
-                        cboDecKey.SelectedItem.SubItems[0].Value);
+                        cboDecKey.SelectedItem.SubItems[(int)EKeyColIndex.No].Value);
                     cboDecKey.Focus();
                 }
             }
@@ -1926,7 +1926,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                     // ※バッチのキーは設定キーのみのため判断不要
                     // 設定したキー番号
-                    fmBat.KeyNo = int.Parse(cboEncKey.SelectedItem.SubItems[0].Value.ToString());
+                    fmBat.KeyNo = int.Parse(cboEncKey.SelectedItem.SubItems[(int)EKeyColIndex.No].Value.ToString());
 
                     //暗号化バッチ作成画面表示
                     fmBat.ShowDialog();
@@ -1992,7 +1992,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                     //※バッチのキーは設定キーのみのため判断不要
                     // 設定したキー番号
-                    fmBat.KeyNo = int.Parse(cboDecKey.SelectedItem.SubItems[0].Value.ToString());
+                    fmBat.KeyNo = int.Parse(cboDecKey.SelectedItem.SubItems[(int)EKeyColIndex.No].Value.ToString());
 
                     //復号化バッチ作成画面表示
                     fmBat.ShowDialog();
