@@ -85,13 +85,13 @@ namespace ZALSARIX.SecureSeven.Secure7
             string strOutputDir = string.Empty;
             string strOutputFile = string.Empty;
             string strUpdateFileName = string.Empty;
-            byte[] blnBufRead = null;
-            byte[] blnBufUnCode = null;
-            Struct.COMMON_HEAD strCommonHead;
-            Struct.COM_FILE_HEAD strFileHead;
-            byte[] blnWkData = null;
+            byte[] bytBufRead = null;
+            byte[] bytBufUnCode = null;
+            Struct.COMMON_HEAD commonHead;
+            Struct.COM_FILE_HEAD fileHead;
+            byte[] bytWkData = null;
             FileInfo objInputFile = null;
-            byte[] blnWkBuf = null;
+            byte[] bytWkBuf = null;
             try
             {
 
@@ -161,15 +161,15 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                     // レコードサイズ、ファイルヘッダサイズ分データ取得
                     intBufSize = Struct.GetCommonHeadSize();
-                    blnWkData = new byte[intBufSize];
-                    intReadSize = objRead.Read(blnWkData, 0, intBufSize);
+                    bytWkData = new byte[intBufSize];
+                    intReadSize = objRead.Read(bytWkData, 0, intBufSize);
                     intReadTotal = intReadTotal - intReadSize;
 
                     // 共通ファイルヘッダへ変換
-                    strCommonHead = Struct.ConvBytesToCommonHead(blnWkData);
+                    commonHead = Struct.ConvBytesToCommonHead(bytWkData);
 
                     // ファイルデータを判断
-                    if (!"TNF".Equals(new string(strCommonHead.FileKind)))
+                    if (!"TNF".Equals(new string(commonHead.FileKind)))
                     {
                         // エラー返却（ファイルデータ不正）
                         objRet.RetValue = ProcResult.EResult.AbNormal;
@@ -178,7 +178,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     }
 
                     // バージョン整合性の確認
-                    if ((strCommonHead.Ver[0] < 2))
+                    if ((commonHead.Ver[0] < 2))
                     {
                         // エラー返却（バージョン不一致）
                         objRet.RetValue = ProcResult.EResult.AbNormal;
@@ -188,20 +188,20 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                     // ファイルヘッダサイズ分データ取得
                     intBufSize = Struct.GetFileHeadSize();
-                    blnWkData = new byte[intBufSize];
-                    intReadSize = objRead.Read(blnWkData, 0, intBufSize);
+                    bytWkData = new byte[intBufSize];
+                    intReadSize = objRead.Read(bytWkData, 0, intBufSize);
                     intReadTotal = intReadTotal - intReadSize;
 
                     // ファイルヘッダへ変換
-                    strFileHead = Struct.ConvBytesToFileHead(blnWkData);
+                    fileHead = Struct.ConvBytesToFileHead(bytWkData);
 
                     // 暗号化キー確認
-                    if ((DataCode.GetRecodeByte(strFileHead.ConvChk, strKey, ref blnWkBuf) == true))
+                    if ((DataCode.GetRecodeByte(fileHead.ConvChk, strKey, ref bytWkBuf) == true))
                     {
                         // The ConvChk field from the header, decrypted with the supplied key, must
                         // give this exact 12-byte ASCII text, trailing spaces included. A wrong
                         // key fails here, before any output file is opened or truncated.
-                        if (!"ZALSARIX    ".Equals(System.Text.Encoding.ASCII.GetString(blnWkBuf)))
+                        if (!"ZALSARIX    ".Equals(System.Text.Encoding.ASCII.GetString(bytWkBuf)))
                         {
                             // エラー返却（キー不一致）
                             objRet.RetValue = ProcResult.EResult.AbNormal;
@@ -293,7 +293,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     }
 
                     // 空き容量確認
-                    ulong ukDataSize = (ulong)strFileHead.DataSize;
+                    ulong ukDataSize = (ulong)fileHead.DataSize;
                     if (FileUtils.GetFreeByte(strOutputDir) < ukDataSize)
                     {
                         // エラー返却
@@ -354,21 +354,21 @@ namespace ZALSARIX.SecureSeven.Secure7
                             intBufSize = Math.Min(1048576, intMemSize);
 
                             // 復号ファイルの取得
-                            if ((blnBufRead == null) || (blnBufRead.Length != intBufSize))
+                            if ((bytBufRead == null) || (bytBufRead.Length != intBufSize))
                             {
-                                blnBufRead = new byte[intBufSize];
+                                bytBufRead = new byte[intBufSize];
                             }
-                            intReadSize = objRead.Read(blnBufRead, 0, intBufSize);
+                            intReadSize = objRead.Read(bytBufRead, 0, intBufSize);
                             intReadTotal = intReadTotal - intReadSize;
 
                             // 読み込み中にファイルが短くなった場合は、読み込みエラー
                             if ((intReadSize != intBufSize)) { throw new EndOfStreamException("ファイルの読み込み中にファイルサイズが変わりました。"); }
 
                             // 復号
-                            if (DataCode.GetRecodeByte(blnBufRead, strKey, ref blnBufUnCode) == true)
+                            if (DataCode.GetRecodeByte(bytBufRead, strKey, ref bytBufUnCode) == true)
                             {
                                 // 出力ファイルに書き込み
-                                objWrite.Write(blnBufUnCode, 0, blnBufUnCode.Length);
+                                objWrite.Write(bytBufUnCode, 0, bytBufUnCode.Length);
                             }
                             else
                             {
@@ -418,9 +418,9 @@ namespace ZALSARIX.SecureSeven.Secure7
                 }
 
                 // 作成日時、更新日時、属性を設定
-                System.IO.File.SetCreationTime(strOutputFile, DateTime.FromFileTime(strFileHead.FileCreTime));
-                System.IO.File.SetLastWriteTime(strOutputFile, DateTime.FromFileTime(strFileHead.FileUpdTime));
-                System.IO.File.SetAttributes(strOutputFile, (System.IO.FileAttributes)strFileHead.FileAttr);
+                System.IO.File.SetCreationTime(strOutputFile, DateTime.FromFileTime(fileHead.FileCreTime));
+                System.IO.File.SetLastWriteTime(strOutputFile, DateTime.FromFileTime(fileHead.FileUpdTime));
+                System.IO.File.SetAttributes(strOutputFile, (System.IO.FileAttributes)fileHead.FileAttr);
 
                 // プログレスバー100％表示
                 if ((mblnBatchMode == false))
@@ -479,17 +479,17 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // Only the local references are cleared here. The stream itself is closed by its
                 // using block.
-                if ((blnBufRead != null))
+                if ((bytBufRead != null))
                 {
-                    blnBufRead = null;
+                    bytBufRead = null;
                 }
-                if ((blnBufUnCode != null))
+                if ((bytBufUnCode != null))
                 {
-                    blnBufUnCode = null;
+                    bytBufUnCode = null;
                 }
-                if ((blnWkData != null))
+                if ((bytWkData != null))
                 {
-                    blnWkData = null;
+                    bytWkData = null;
                 }
                 if ((objInputFile != null))
                 {
@@ -705,37 +705,37 @@ namespace ZALSARIX.SecureSeven.Secure7
         internal ProcResult Unzip(string strZipFile, string strOutputDir, ref bool blnUpdate)
         {
             ProcResult objRet = new ProcResult();
-            Struct.COMMON_HEAD strCommonHeadRead;
-            Struct.ZIP_FILE_DATA strZipFileData;
+            Struct.COMMON_HEAD commonHeadRead;
+            Struct.ZIP_FILE_DATA zipFileData;
             string strFileName = string.Empty;
-            byte[] blnFileNameRead = null;
-            byte[] blnFileHeadRead = null;
-            byte[] blnFileDataRead = null;
+            byte[] bytFileNameRead = null;
+            byte[] bytFileHeadRead = null;
+            byte[] bytFileDataRead = null;
             string strOutputFile = string.Empty;
             string strOutputFileOnly = string.Empty;
             string strOutputDirOnly = string.Empty;
-            byte[] blnBufRead = null;
+            byte[] bytBufRead = null;
             try
             {
 
-                blnFileHeadRead = new byte[Struct.GetCommonHeadSize()];
-                blnFileDataRead = new byte[Struct.GetZipDataSize()];
+                bytFileHeadRead = new byte[Struct.GetCommonHeadSize()];
+                bytFileDataRead = new byte[Struct.GetZipDataSize()];
 
                 // 非圧縮ファイルの展開
                 using (var objRead = new FileStream(strZipFile, FileMode.Open))
                 {
-                    using (var objUnGzip = new Lz4Net.Lz4DecompressionStream(objRead, true))
+                    using (var objUnzip = new Lz4Net.Lz4DecompressionStream(objRead, true))
                     {
 
                         // 共通ヘッダ分データ取得
-                        if ((ReadFull(objUnGzip, blnFileHeadRead) > 0))
+                        if ((ReadFull(objUnzip, bytFileHeadRead) > 0))
                         {
 
                             // 共通ファイルヘッダへ変換
-                            strCommonHeadRead = Struct.ConvBytesToCommonHead(blnFileHeadRead);
+                            commonHeadRead = Struct.ConvBytesToCommonHead(bytFileHeadRead);
 
                             // ファイルデータを判断
-                            if (!"ZIP".Equals(new string(strCommonHeadRead.FileKind)))
+                            if (!"ZIP".Equals(new string(commonHeadRead.FileKind)))
                             {
                                 // エラー返却（ファイルデータ不正）
                                 objRet.RetValue = ProcResult.EResult.AbNormal;
@@ -745,22 +745,22 @@ namespace ZALSARIX.SecureSeven.Secure7
                         }
 
                         // ヘッダ部を取得
-                        while ((ReadFull(objUnGzip, blnFileDataRead) > 0))
+                        while ((ReadFull(objUnzip, bytFileDataRead) > 0))
                         {
 
                             // ZIPファイルデータ構造体へ変換
-                            strZipFileData = Struct.ConvBytesToZipData(blnFileDataRead);
+                            zipFileData = Struct.ConvBytesToZipData(bytFileDataRead);
 
                             // ファイル名取得
-                            blnFileNameRead = new byte[strZipFileData.FileNameSize];
-                            ReadFull(objUnGzip, blnFileNameRead);
+                            bytFileNameRead = new byte[zipFileData.FileNameSize];
+                            ReadFull(objUnzip, bytFileNameRead);
                             // Entry names are stored in code page 932 (Shift_JIS) and must be
                             // decoded with the same code page.
-                            strFileName = System.Text.Encoding.GetEncoding(932).GetString(blnFileNameRead);
+                            strFileName = System.Text.Encoding.GetEncoding(932).GetString(bytFileNameRead);
 
                             // FileType "1" marks a file entry. Any other value is treated as a
                             // folder entry.
-                            if (("1".Equals(new string(strZipFileData.FileType))))
+                            if (("1".Equals(new string(zipFileData.FileType))))
                             {
                                 // ファイル名の作成
                                 long intWholeTotal = 0;
@@ -769,7 +769,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 long intReadTotal = 0;
                                 int intMemSize = 0;
 
-                                intWholeTotal = strZipFileData.DataSize;
+                                intWholeTotal = zipFileData.DataSize;
                                 intBufSize = 0;
                                 intReadSize = 0;
                                 intReadTotal = intWholeTotal;
@@ -844,8 +844,8 @@ namespace ZALSARIX.SecureSeven.Secure7
                                                     case SysConst.EMSG_Return.clsNo:
                                                         // 同一ファイルあり時はスキップ
                                                         mlstSkipFile.Add(strOutputFile);
-                                                        blnBufRead = new byte[1048576];
-                                                        while (intReadTotal > 0 && (intReadSize = objUnGzip.Read(blnBufRead, 0, (int)Math.Min(blnBufRead.Length, intReadTotal))) > 0)
+                                                        bytBufRead = new byte[1048576];
+                                                        while (intReadTotal > 0 && (intReadSize = objUnzip.Read(bytBufRead, 0, (int)Math.Min(bytBufRead.Length, intReadTotal))) > 0)
                                                         {
                                                             intReadTotal = intReadTotal - intReadSize;
                                                         }
@@ -877,7 +877,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 }
 
                                 // 空き容量確認
-                                ulong ukDataSize = (ulong)strZipFileData.DataSize;
+                                ulong ukDataSize = (ulong)zipFileData.DataSize;
                                 if (FileUtils.GetFreeByte(strOutputDir) < ukDataSize)
                                 {
                                     // エラー返却
@@ -930,8 +930,8 @@ namespace ZALSARIX.SecureSeven.Secure7
                                         intBufSize = Math.Min(1048576, intMemSize);
 
                                         // ファイルデータの取得
-                                        blnBufRead = new byte[intBufSize];
-                                        intReadSize = objUnGzip.Read(blnBufRead, 0, intBufSize);
+                                        bytBufRead = new byte[intBufSize];
+                                        intReadSize = objUnzip.Read(bytBufRead, 0, intBufSize);
                                         intReadTotal = intReadTotal - intReadSize;
 
                                         // データが途中で終わっている場合
@@ -944,7 +944,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                         }
 
                                         // 出力ファイルに書き込み
-                                        objWrite.Write(blnBufRead, 0, intReadSize);
+                                        objWrite.Write(bytBufRead, 0, intReadSize);
 
                                         // 進捗状況画面の表示
                                         if ((mblnBatchMode == false))
@@ -983,9 +983,9 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 }
 
                                 // 作成日時、更新日時、属性を設定
-                                System.IO.File.SetCreationTime(strOutputFile, DateTime.FromFileTime(strZipFileData.FileCreTime));
-                                System.IO.File.SetLastWriteTime(strOutputFile, DateTime.FromFileTime(strZipFileData.FileUpdTime));
-                                System.IO.File.SetAttributes(strOutputFile, (System.IO.FileAttributes)strZipFileData.FileAttr);
+                                System.IO.File.SetCreationTime(strOutputFile, DateTime.FromFileTime(zipFileData.FileCreTime));
+                                System.IO.File.SetLastWriteTime(strOutputFile, DateTime.FromFileTime(zipFileData.FileUpdTime));
+                                System.IO.File.SetAttributes(strOutputFile, (System.IO.FileAttributes)zipFileData.FileAttr);
 
                                 // プログレスバー100％表示
                                 if ((mblnBatchMode == false))
@@ -1036,7 +1036,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 }
 
                                 // 属性を設定
-                                System.IO.File.SetAttributes(strOutputFile, (System.IO.FileAttributes)strZipFileData.FileAttr);
+                                System.IO.File.SetAttributes(strOutputFile, (System.IO.FileAttributes)zipFileData.FileAttr);
 
                                 // プログレスバー100％表示
                                 if ((mblnBatchMode == false))
@@ -1095,21 +1095,21 @@ namespace ZALSARIX.SecureSeven.Secure7
             }
             finally
             {
-                if ((blnFileNameRead != null))
+                if ((bytFileNameRead != null))
                 {
-                    blnFileNameRead = null;
+                    bytFileNameRead = null;
                 }
-                if ((blnFileHeadRead != null))
+                if ((bytFileHeadRead != null))
                 {
-                    blnFileHeadRead = null;
+                    bytFileHeadRead = null;
                 }
-                if ((blnFileDataRead != null))
+                if ((bytFileDataRead != null))
                 {
-                    blnFileDataRead = null;
+                    bytFileDataRead = null;
                 }
-                if ((blnBufRead != null))
+                if ((bytBufRead != null))
                 {
-                    blnBufRead = null;
+                    bytBufRead = null;
                 }
                 // Forces a collection after unpacking, since each 1 MiB chunk buffer is allocated
                 // anew in the loop.
