@@ -135,23 +135,23 @@ namespace ZALSARIX.SecureSeven.Secure7
                 using (var objRead = new FileStream(strInputFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
 
-                    long intWholeTotal = 0;
+                    long lngWholeTotal = 0;
                     int intBufSize = 0;
                     int intReadSize = 0;
-                    long intReadTotal = 0;
+                    long lngReadTotal = 0;
                     int intMemSize = 0;
 
-                    // intReadTotal starts at the full file length, and each header read subtracts
+                    // lngReadTotal starts at the full file length, and each header read subtracts
                     // from it. What remains after both headers is exactly the encrypted body
                     // handled by the loop below.
-                    intWholeTotal = objRead.Length;
+                    lngWholeTotal = objRead.Length;
                     intBufSize = 0;
                     intReadSize = 0;
-                    intReadTotal = intWholeTotal;
+                    lngReadTotal = lngWholeTotal;
                     intMemSize = 0;
 
                     // ファイルサイズ確認
-                    if ((intWholeTotal < (Struct.GetCommonHeadSize() + Struct.GetFileHeadSize())))
+                    if ((lngWholeTotal < (Struct.GetCommonHeadSize() + Struct.GetFileHeadSize())))
                     {
                         // エラー返却（ファイルデータ不正）
                         objRet.RetValue = ProcResult.EResult.AbNormal;
@@ -163,7 +163,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     intBufSize = Struct.GetCommonHeadSize();
                     bytWkData = new byte[intBufSize];
                     intReadSize = objRead.Read(bytWkData, 0, intBufSize);
-                    intReadTotal = intReadTotal - intReadSize;
+                    lngReadTotal = lngReadTotal - intReadSize;
 
                     // 共通ファイルヘッダへ変換
                     commonHead = Struct.ConvBytesToCommonHead(bytWkData);
@@ -190,7 +190,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     intBufSize = Struct.GetFileHeadSize();
                     bytWkData = new byte[intBufSize];
                     intReadSize = objRead.Read(bytWkData, 0, intBufSize);
-                    intReadTotal = intReadTotal - intReadSize;
+                    lngReadTotal = lngReadTotal - intReadSize;
 
                     // ファイルヘッダへ変換
                     fileHead = Struct.ConvBytesToFileHead(bytWkData);
@@ -309,14 +309,14 @@ namespace ZALSARIX.SecureSeven.Secure7
                         // tracked in whole megabytes instead, so a 5 GB file gives a maximum of
                         // about 5120 rather than an overflowing cast. The Value updates in the
                         // loop must use the same unit.
-                        if ((intWholeTotal > Int32.MaxValue))
+                        if ((lngWholeTotal > Int32.MaxValue))
                         {
                             // 1MBあたりの表示
-                            mfrmPrg.prgFile.Maximum = (int)(intWholeTotal / 1024 / 1024);
+                            mfrmPrg.prgFile.Maximum = (int)(lngWholeTotal / 1024 / 1024);
                         }
                         else
                         {
-                            mfrmPrg.prgFile.Maximum = (int)intWholeTotal;
+                            mfrmPrg.prgFile.Maximum = (int)lngWholeTotal;
                         }
                         mfrmPrg.prgFile.Value = 0;
 
@@ -335,19 +335,19 @@ namespace ZALSARIX.SecureSeven.Secure7
                     {
 
                         // 復号ファイルの書き込み
-                        while (intReadTotal > 0)
+                        while (lngReadTotal > 0)
                         {
-                            // intReadTotal is a long, so it is capped at Int32.MaxValue before the
+                            // lngReadTotal is a long, so it is capped at Int32.MaxValue before the
                             // narrowing cast. Math.Min then limits each chunk to 1 MiB. For
                             // example, with 3,500,000 bytes left the chunks are 1048576, 1048576,
                             // 1048576 and 354272.
-                            if ((intReadTotal > Int32.MaxValue))
+                            if ((lngReadTotal > Int32.MaxValue))
                             {
                                 intMemSize = Int32.MaxValue;
                             }
                             else
                             {
-                                intMemSize = (int)intReadTotal;
+                                intMemSize = (int)lngReadTotal;
                             }
 
                             // 使用メモリの設定
@@ -359,7 +359,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 bytBufRead = new byte[intBufSize];
                             }
                             intReadSize = objRead.Read(bytBufRead, 0, intBufSize);
-                            intReadTotal = intReadTotal - intReadSize;
+                            lngReadTotal = lngReadTotal - intReadSize;
 
                             // 読み込み中にファイルが短くなった場合は、読み込みエラー
                             if ((intReadSize != intBufSize)) { throw new EndOfStreamException("ファイルの読み込み中にファイルサイズが変わりました。"); }
@@ -381,20 +381,20 @@ namespace ZALSARIX.SecureSeven.Secure7
                             // 進捗状況画面の表示
                             if ((mblnBatchMode == false))
                             {
-                                if ((intWholeTotal > Int32.MaxValue))
+                                if ((lngWholeTotal > Int32.MaxValue))
                                 {
                                     // 1MBあたりの表示
-                                    mfrmPrg.prgFile.Value = (int)((intWholeTotal - intReadTotal) / 1024 / 1024);
+                                    mfrmPrg.prgFile.Value = (int)((lngWholeTotal - lngReadTotal) / 1024 / 1024);
                                 }
                                 else
                                 {
-                                    mfrmPrg.prgFile.Value = (int)(intWholeTotal - intReadTotal);
+                                    mfrmPrg.prgFile.Value = (int)(lngWholeTotal - lngReadTotal);
                                 }
                                 // The percentage is worked out in long arithmetic before display.
                                 // For example, 750000 of 1000000 bytes done gives 75.
-                                // intWholeTotal is at least the two header sizes here, so it is
+                                // lngWholeTotal is at least the two header sizes here, so it is
                                 // never zero.
-                                mfrmPrg.lblFile.Text = string.Format("{0}({1}％)", strFileName, ((intWholeTotal - intReadTotal) * 100 / intWholeTotal));
+                                mfrmPrg.lblFile.Text = string.Format("{0}({1}％)", strFileName, ((lngWholeTotal - lngReadTotal) * 100 / lngWholeTotal));
                                 // プログレスバーのキャンセル確認
                                 if ((mfrmPrg.ProcCancel == true))
                                 {
@@ -763,16 +763,16 @@ namespace ZALSARIX.SecureSeven.Secure7
                             if (("1".Equals(new string(zipFileData.FileType))))
                             {
                                 // ファイル名の作成
-                                long intWholeTotal = 0;
+                                long lngWholeTotal = 0;
                                 int intBufSize = 0;
                                 int intReadSize = 0;
-                                long intReadTotal = 0;
+                                long lngReadTotal = 0;
                                 int intMemSize = 0;
 
-                                intWholeTotal = zipFileData.DataSize;
+                                lngWholeTotal = zipFileData.DataSize;
                                 intBufSize = 0;
                                 intReadSize = 0;
-                                intReadTotal = intWholeTotal;
+                                lngReadTotal = lngWholeTotal;
                                 intMemSize = 0;
                                 strOutputFile = Path.Combine(strOutputDir, strFileName);
 
@@ -845,9 +845,9 @@ namespace ZALSARIX.SecureSeven.Secure7
                                                         // 同一ファイルあり時はスキップ
                                                         mlstSkipFile.Add(strOutputFile);
                                                         bytBufRead = new byte[1048576];
-                                                        while (intReadTotal > 0 && (intReadSize = objUnzip.Read(bytBufRead, 0, (int)Math.Min(bytBufRead.Length, intReadTotal))) > 0)
+                                                        while (lngReadTotal > 0 && (intReadSize = objUnzip.Read(bytBufRead, 0, (int)Math.Min(bytBufRead.Length, lngReadTotal))) > 0)
                                                         {
-                                                            intReadTotal = intReadTotal - intReadSize;
+                                                            lngReadTotal = lngReadTotal - intReadSize;
                                                         }
                                                         continue;
                                                     case SysConst.EMSG_Return.clsUpdateAll:
@@ -899,14 +899,14 @@ namespace ZALSARIX.SecureSeven.Secure7
                                     // 進捗状況画面の表示
                                     if ((mblnBatchMode == false))
                                     {
-                                        if ((intWholeTotal > Int32.MaxValue))
+                                        if ((lngWholeTotal > Int32.MaxValue))
                                         {
                                             // 1MBあたりの表示
-                                            mfrmPrg.prgFile.Maximum = (int)(intWholeTotal / 1024 / 1024);
+                                            mfrmPrg.prgFile.Maximum = (int)(lngWholeTotal / 1024 / 1024);
                                         }
                                         else
                                         {
-                                            mfrmPrg.prgFile.Maximum = (int)intWholeTotal;
+                                            mfrmPrg.prgFile.Maximum = (int)lngWholeTotal;
                                         }
                                         mfrmPrg.prgFile.Value = 0;
 
@@ -915,15 +915,15 @@ namespace ZALSARIX.SecureSeven.Secure7
                                     }
 
                                     // ファイルの書き込み
-                                    while (intReadTotal > 0)
+                                    while (lngReadTotal > 0)
                                     {
-                                        if ((intReadTotal > Int32.MaxValue))
+                                        if ((lngReadTotal > Int32.MaxValue))
                                         {
                                             intMemSize = Int32.MaxValue;
                                         }
                                         else
                                         {
-                                            intMemSize = (int)intReadTotal;
+                                            intMemSize = (int)lngReadTotal;
                                         }
 
                                         // 使用メモリの設定
@@ -932,7 +932,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                         // ファイルデータの取得
                                         bytBufRead = new byte[intBufSize];
                                         intReadSize = objUnzip.Read(bytBufRead, 0, intBufSize);
-                                        intReadTotal = intReadTotal - intReadSize;
+                                        lngReadTotal = lngReadTotal - intReadSize;
 
                                         // データが途中で終わっている場合
                                         if ((intReadSize == 0))
@@ -949,16 +949,16 @@ namespace ZALSARIX.SecureSeven.Secure7
                                         // 進捗状況画面の表示
                                         if ((mblnBatchMode == false))
                                         {
-                                            if ((intWholeTotal > Int32.MaxValue))
+                                            if ((lngWholeTotal > Int32.MaxValue))
                                             {
                                                 // 1MBあたりの表示
-                                                mfrmPrg.prgFile.Value = (int)((intWholeTotal - intReadTotal) / 1024 / 1024);
+                                                mfrmPrg.prgFile.Value = (int)((lngWholeTotal - lngReadTotal) / 1024 / 1024);
                                             }
                                             else
                                             {
-                                                mfrmPrg.prgFile.Value = (int)(intWholeTotal - intReadTotal);
+                                                mfrmPrg.prgFile.Value = (int)(lngWholeTotal - lngReadTotal);
                                             }
-                                            mfrmPrg.lblFile.Text = string.Format("{0}({1}％)", strOutputFileOnly, ((intWholeTotal - intReadTotal) * 100 / intWholeTotal));
+                                            mfrmPrg.lblFile.Text = string.Format("{0}({1}％)", strOutputFileOnly, ((lngWholeTotal - lngReadTotal) * 100 / lngWholeTotal));
                                             // プログレスバーのキャンセル確認
                                             if ((mfrmPrg.ProcCancel == true))
                                             {

@@ -697,7 +697,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             // ファイルサイズ
             long lngFileSize = 0;
             // 残りサイズ
-            long intRestSize = 0;
+            long lngRestSize = 0;
             // 変換サイズ
             int intConvSize = 0;
 
@@ -808,7 +808,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     intReadCount = 0;
 
                     //残りサイズと変換するサイズ初期化
-                    intRestSize = lngFileSize;
+                    lngRestSize = lngFileSize;
                     intConvSize = 0;
 
                     //バッチでなければファイルの進捗表示
@@ -836,16 +836,16 @@ namespace ZALSARIX.SecureSeven.Secure7
                     zipCompStream.Write(bytRelPath, 0, bytRelPath.Length);
 
                     //ファイルサイズがintより大きいとき修正
-                    while (intRestSize > 0)
+                    while (lngRestSize > 0)
                     {
                         //読込サイズを計算
-                        if (intRestSize > int.MaxValue)
+                        if (lngRestSize > int.MaxValue)
                         {
                             intConvSize = int.MaxValue;
                         }
                         else
                         {
-                            intConvSize = (int)intRestSize;
+                            intConvSize = (int)lngRestSize;
                         }
                         // Reads at most 1 MiB per pass, the same chunking as FileCode; a new
                         // buffer is allocated on every pass.
@@ -860,7 +860,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         if (intReadCount != intReadSize) { throw new EndOfStreamException("ファイルの読み込み中にファイルサイズが変わりました。"); }
 
                         //残りサイズ
-                        intRestSize = intRestSize - intReadCount;
+                        lngRestSize = lngRestSize - intReadCount;
 
                         //指定ファイルに出力
                         zipCompStream.Write(bytReadData, 0, bytReadData.Length);
@@ -870,14 +870,14 @@ namespace ZALSARIX.SecureSeven.Secure7
                         {
                             if (lngFileSize > int.MaxValue)
                             {
-                                mfrmPrg.prgFile.Value = (int)((lngFileSize - intRestSize) / 1024 / 1024);
+                                mfrmPrg.prgFile.Value = (int)((lngFileSize - lngRestSize) / 1024 / 1024);
                             }
                             else
                             {
-                                mfrmPrg.prgFile.Value = (int)(lngFileSize - intRestSize);
+                                mfrmPrg.prgFile.Value = (int)(lngFileSize - lngRestSize);
                             }
 
-                            mfrmPrg.lblFile.Text = string.Format("{0}({1}％)", strFileName, ((lngFileSize - intRestSize) * 100) / lngFileSize);
+                            mfrmPrg.lblFile.Text = string.Format("{0}({1}％)", strFileName, ((lngFileSize - lngRestSize) * 100) / lngFileSize);
 
                             //処理中断
                             if (mfrmPrg.ProcCancel)
