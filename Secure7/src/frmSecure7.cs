@@ -125,9 +125,9 @@ namespace ZALSARIX.SecureSeven.Secure7
         /// </summary>
         private void SetKeyCombo()
         {
-            string strCombname = string.Empty;
+            string strKeyName = string.Empty;
 
-            byte[] yEncrKey = null;
+            byte[] bytEncrKey = null;
             string strDecrKey = null;
             string strKeyValue = string.Empty;
 
@@ -201,22 +201,22 @@ namespace ZALSARIX.SecureSeven.Secure7
                     // number as a suffix. For example, slot 1 is "DefaultKey" and slot 7 is
                     // "DefaultKey7". Missing slots are skipped, so list positions do not match
                     // slot numbers.
-                    if (index == 1) { strCombname = "DefaultKey"; }
-                    else { strCombname = "DefaultKey" + index.ToString(); }
+                    if (index == 1) { strKeyName = "DefaultKey"; }
+                    else { strKeyName = "DefaultKey" + index.ToString(); }
 
                     //レジストリから暗号キーを取得
-                    yEncrKey = (byte[])RegAcc.EntryGet(
+                    bytEncrKey = (byte[])RegAcc.EntryGet(
                         AppCommon.SysConst.EBaseKey.LOCAL_MACHINE,
                         @"SOFTWARE\ZalsarixSoft\Env",
-                        strCombname,
+                        strKeyName,
                         null);
 
                     // An absent registry value comes back as null and adds nothing to either list.
                     // A value that fails to decode is also skipped silently.
-                    if (yEncrKey != null)
+                    if (bytEncrKey != null)
                     {
                         //暗号キーを復号
-                        if (DataCode.GetRecodeByte(yEncrKey, "INOSKEY", ref strDecrKey))
+                        if (DataCode.GetRecodeByte(bytEncrKey, "INOSKEY", ref strDecrKey))
                         {
                             strKeyValue = strDecrKey;
 
@@ -277,7 +277,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             finally
             {
                 #region リソースの開放
-                if (yEncrKey != null) { yEncrKey = null; }
+                if (bytEncrKey != null) { bytEncrKey = null; }
                 if (subItem != null) { subItem = null; }
                 if (subItemText != null) { subItemText = null; }
                 if (listItem != null) { listItem = null; }
@@ -832,7 +832,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             string strZipTempPath = string.Empty;
 
             string strCodeKey = string.Empty;
-            bool blnSkipZip = false;
+            bool blnUpdate = false;
             int intTargetNum = 0;
 
             //結果ログ・エラー情報の処理名
@@ -893,7 +893,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 #endregion
 
                 #region 暗号処理の開始
-                blnSkipZip = false;
+                blnUpdate = false;
 
                 if(chkEncArchive.Checked)
                 {
@@ -930,7 +930,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         {
                             // The fourth argument is true on compressed runs and false on plain
                             // ones.
-                            pr = mEnc.FileCode(strZipTempPath, txtEncOutput.Text, strCodeKey, true, ref blnSkipZip);
+                            pr = mEnc.FileCode(strZipTempPath, txtEncOutput.Text, strCodeKey, true, ref blnUpdate);
                         }
                     }
                     //ディレクトリ圧縮
@@ -995,7 +995,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         //圧縮したファイルを暗号化
                         if (pr.RetValue == ProcResult.EResult.Normal)
                         {
-                            pr = mEnc.FileCode(strZipTempPath, txtEncOutput.Text, strCodeKey, true, ref blnSkipZip);
+                            pr = mEnc.FileCode(strZipTempPath, txtEncOutput.Text, strCodeKey, true, ref blnUpdate);
                         }
                     }
                     //作成一時ファイル削除
@@ -1013,7 +1013,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         mSysInfo.TrcLog.WriteLog("手動暗号を開始します。");
                         mEnc.ProgStart(this, intTargetNum);
 
-                        pr = mEnc.FileCode(txtEncInput.Text, txtEncOutput.Text, strCodeKey, false, ref blnSkipZip);
+                        pr = mEnc.FileCode(txtEncInput.Text, txtEncOutput.Text, strCodeKey, false, ref blnUpdate);
                     }
                     //ディレクトリ内のファイル一括暗号処理
                     else
@@ -1055,7 +1055,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                         //一括処理
                         pr = mEnc.DirCode(txtEncInput.Text, lstFileName, lstDirName, txtEncOutput.Text,
-                            strCodeKey, ref blnSkipZip);
+                            strCodeKey, ref blnUpdate);
                     }
                 }
 
@@ -1306,7 +1306,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 
             string strCodeKey = string.Empty;
             string strExtension = string.Empty;
-            bool blnSkipZip = false;
+            bool blnUpdate = false;
             int intTargetNum = 0;
 
             List<string> lstFileName = null;
@@ -1356,7 +1356,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 #endregion
 
                 strExtension = string.Empty;
-                blnSkipZip = false;
+                blnUpdate = false;
 
                 //INPUTパスがファイルの場合
                 if (File.Exists(txtDecInput.Text))
@@ -1374,7 +1374,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                         //暗号ファイルの場合、復号処理を行う
                         pr = mDec.FileReCode(txtDecInput.Text,
-                                    txtDecOutput.Text, strCodeKey, false, ref blnSkipZip);
+                                    txtDecOutput.Text, strCodeKey, false, ref blnUpdate);
                     }
                     else if (strExtension.Equals(".s7z", StringComparison.OrdinalIgnoreCase))
                     {
@@ -1396,13 +1396,13 @@ namespace ZALSARIX.SecureSeven.Secure7
                         }
                         //暗号ファイルの場合、復号処理を行う
                         pr = mDec.FileReCode(txtDecInput.Text,
-                                    strUnZipTempPath, strCodeKey, true, ref blnSkipZip);
+                                    strUnZipTempPath, strCodeKey, true, ref blnUpdate);
                         // The archive is unzipped only if decryption succeeded. The temporary file
                         // is then deleted either way.
                         if (pr.RetValue == ProcResult.EResult.Normal)
                         {
                             //復号した一時ファイルを出力先へ解凍する
-                            pr = mDec.Unzip(strUnZipTempPath, txtDecOutput.Text, ref blnSkipZip);
+                            pr = mDec.Unzip(strUnZipTempPath, txtDecOutput.Text, ref blnUpdate);
                         }
                         if (File.Exists(strUnZipTempPath))
                         {
@@ -1466,7 +1466,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     // The folder run also gets TempDir, since .s7z files in the folder need a
                     // temporary file for unzipping.
                     pr = mDec.DirReCode(txtDecInput.Text, lstFileName,lstDirName,
-                        txtDecOutput.Text,mSysInfo.TempDir, strCodeKey, ref blnSkipZip);
+                        txtDecOutput.Text,mSysInfo.TempDir, strCodeKey, ref blnUpdate);
                 }
 
                 //プログレスバー終了
