@@ -452,15 +452,15 @@ namespace ZALSARIX.SecureSeven.Secure7
 			// The batch is written in Shift_JIS so that Japanese characters in paths and file
 			// names read correctly under a Japanese console code page. The false argument
 			// overwrites any existing file of the same name without asking.
-			using (StreamWriter sr = new StreamWriter(strBatchFile, false, Encoding.GetEncoding("Shift_JIS")))
+			using (StreamWriter sw = new StreamWriter(strBatchFile, false, Encoding.GetEncoding("Shift_JIS")))
 			{
-				sr.WriteLine("@Echo Off");
-				sr.WriteLine("rem " + DateTime.Now.ToString("yyyy/MM/dd HH:mm") + " created");
-				sr.WriteLine();
-				sr.WriteLine(sb.ToString());
-				sr.WriteLine();
+				sw.WriteLine("@Echo Off");
+				sw.WriteLine("rem " + DateTime.Now.ToString("yyyy/MM/dd HH:mm") + " created");
+				sw.WriteLine();
+				sw.WriteLine(sb.ToString());
+				sw.WriteLine();
 				// Prints the tool's exit code so that an unattended run leaves a visible result.
-				sr.WriteLine("ECHO %ERRORLEVEL%");
+				sw.WriteLine("ECHO %ERRORLEVEL%");
 			}
 
 			MessageBox.Show("バッチファイル作成が完了しました。", "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -111,7 +111,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 		/// </summary>
 		private void btnTestMail_Click(Object sender, EventArgs e)
 		{
-			ErrorMail erc = null;
+			ErrorMail objErrMail = null;
 			try
 			{
 				this.Cursor = Cursors.WaitCursor;
@@ -123,23 +123,23 @@ namespace ZALSARIX.SecureSeven.Secure7
 					return;
 				}
 
-				erc = new ErrorMail();
-				erc.MailServer = txtMailServer.Text;
+				objErrMail = new ErrorMail();
+				objErrMail.MailServer = txtMailServer.Text;
 				// The port box's Value is nullable. An empty box throws here, and the catch below
 				// reports it.
-				erc.Port =(int)txtMailPort.Value.Value;
-				erc.From = txtSenderMail.Text;
-				erc.To = txtRecMail.Text;
+				objErrMail.Port =(int)txtMailPort.Value.Value;
+				objErrMail.From = txtSenderMail.Text;
+				objErrMail.To = txtRecMail.Text;
 				// SSL, user and password are passed only when authentication is on; otherwise the
 				// ErrorMail defaults are used.
 				if(chkMailAuthUse.Checked)
 				{
-					erc.AuthSslUse = chkMailSslUse.Checked;
-					erc.User = txtMailUser.Text;
-					erc.Password = txtMailPassword.Text;
+					objErrMail.AuthSslUse = chkMailSslUse.Checked;
+					objErrMail.User = txtMailUser.Text;
+					objErrMail.Password = txtMailPassword.Text;
 				}
 
-				erc.TestSend();
+				objErrMail.TestSend();
 				MessageBox.Show("テストメールを送信しました。", "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 			catch (Exception ex)
@@ -148,10 +148,10 @@ namespace ZALSARIX.SecureSeven.Secure7
 			}
 			finally
 			{
-				if (erc != null)
+				if (objErrMail != null)
 				{
-					erc.Dispose();
-					erc = null;
+					objErrMail.Dispose();
+					objErrMail = null;
 				}
 				// The cursor is restored in finally, so it resets even after a validation return
 				// or a failed send.
@@ -570,24 +570,24 @@ namespace ZALSARIX.SecureSeven.Secure7
 		{
 			// Returns true when MailAddress accepts the string and false when its constructor
 			// throws for any reason, including an empty string.
-			bool blnErr = true;
-			System.Net.Mail.MailAddress us = null;
+			bool blnValid = true;
+			System.Net.Mail.MailAddress objMailAddr = null;
 			try
 			{
-				us = new System.Net.Mail.MailAddress(strMail);
+				objMailAddr = new System.Net.Mail.MailAddress(strMail);
 			}
 			catch
 			{
-				blnErr = false;
+				blnValid = false;
 			}
 			finally
 			{
-				if(us != null)
+				if(objMailAddr != null)
 				{
-					us = null;
+					objMailAddr = null;
 				}
 			}
-			return blnErr;
+			return blnValid;
 		}
 		/// <summary>
 		///   [ログの設定]タブ入力チェック
