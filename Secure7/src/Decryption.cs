@@ -293,8 +293,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     }
 
                     // 空き容量確認
-                    ulong ukDataSize = (ulong)fileHead.DataSize;
-                    if (FileUtils.GetFreeByte(strOutputDir) < ukDataSize)
+                    if (FileUtils.GetFreeByte(strOutputDir) < (ulong)fileHead.DataSize)
                     {
                         // エラー返却
                         objRet.RetValue = ProcResult.EResult.AbNormal;
@@ -877,8 +876,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 }
 
                                 // 空き容量確認
-                                ulong ukDataSize = (ulong)zipFileData.DataSize;
-                                if (FileUtils.GetFreeByte(strOutputDir) < ukDataSize)
+                                if (FileUtils.GetFreeByte(strOutputDir) < (ulong)zipFileData.DataSize)
                                 {
                                     // エラー返却
                                     objRet.RetValue = ProcResult.EResult.AbNormal;

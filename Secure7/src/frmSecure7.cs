@@ -1101,7 +1101,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     // Skipped files are logged as one file-access error that lists all their
                     // paths, alongside the warning shown to the user.
                     pr.ErrorInfo = new ErrorInfo(strErrTitle, "ファイルアクセス中にエラーとなりました。",
-                        mEnc.SkipFile.ToArray(), (string[])null, (int)AppCommon.MsgCode.FileAccessErr);
+                        mEnc.SkipFile.ToArray(), null, (int)AppCommon.MsgCode.FileAccessErr);
                     mSysInfo.ErrLog.WriteLog(pr.ErrorInfo);
                     MessageBox.Show(sb.ToString(), SysConst.APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
