@@ -356,7 +356,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                             // 暗号
                             mSysInfo.TrcLog.WriteLog("バッチ暗号が終了しましたが、スキップしたファイルが存在します。");
                         }
-                        // When files are skipped the result stays Safely and mintResult stays 0,
+                        // When files are skipped the result stays Normal and mintResult stays 0,
                         // but the skipped paths are still logged and reported.
                         result.ErrorInfo = new ErrorInfo("バッチ暗号処理",
                                                          "ファイルアクセス中にエラーとなりました。",
@@ -389,7 +389,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             }
             finally
             {
-                // Runs on every return path, including the early exits on Danger.
+                // Runs on every return path, including the early exits on AbNormal.
                 if (insFile != null)
                 {
                     insFile.Clear();
@@ -415,7 +415,7 @@ namespace ZALSARIX.SecureSeven.Secure7
         /// <param name="comLine">チェックするパラメタ</param>
         private ProcResult CheckParam(CommandLine comLine)
         {
-            // Checks every rule before returning, so a single Danger result with code 2 covers any
+            // Checks every rule before returning, so a single AbNormal result with code 2 covers any
             // combination of missing or bad parameters.
             ProcResult  result      = new ProcResult();             // 戻り値
             bool        blnCheck    = true;                         // パラメタチェックのエラーフラグ

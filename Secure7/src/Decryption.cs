@@ -562,7 +562,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         // 暗号化ファイルの復号
                         objRet = FileReCode(lstInputS7[i], strOutputPath, strKey, false, ref blnUpdate);
 
-                        // A skipped file also returns ENomal, so the loop moves on. An error or a
+                        // A skipped file also returns Normal, so the loop moves on. An error or a
                         // cancel ends the whole folder run.
                         if ((objRet.RetValue == ProcResult.EResult.Normal))
                         {

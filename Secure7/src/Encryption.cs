@@ -250,8 +250,8 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                                 // 閉じる
                                 case SysConst.EMSG_Return.clsCancel:
-                                    // Closing the dialog is reported as Canceled, while the stop
-                                    // button is reported as Ended, the same value a completed file
+                                    // Closing the dialog is reported as Stop, while the stop
+                                    // button is reported as Normal, the same value a completed file
                                     // returns.
                                     objRslt.RetValue = ProcResult.EResult.Stop;
                                     return objRslt;
