@@ -179,7 +179,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                             result.RetValue = ProcResult.EResult.AbNormal;
                             result.ErrorInfo = new ErrorInfo("バッチ復号処理",
                                                              "指定されたファイルは暗号ファイルではありません。",
-                                                             comLine.InputFile, comLine.OutputDir, 20);
+                                                             comLine.InputFile, comLine.OutputDir, (int)MsgCode.FileNotKeyFormat);
                         }
                     }
                     else
@@ -356,12 +356,12 @@ namespace ZALSARIX.SecureSeven.Secure7
                             // 暗号
                             mSysInfo.TrcLog.WriteLog("バッチ暗号が終了しましたが、スキップしたファイルが存在します。");
                         }
-                        // When files are skipped the result stays Safely and mintResult stays 0,
+                        // When files are skipped the result stays Normal and mintResult stays 0,
                         // but the skipped paths are still logged and reported.
                         result.ErrorInfo = new ErrorInfo("バッチ暗号処理",
                                                          "ファイルアクセス中にエラーとなりました。",
                                                          encrypt.SkipFile.ToArray(),
-                                                         null, 12);
+                                                         null, (int)MsgCode.FileAccessErr);
                         mSysInfo.ErrLog.WriteLog(result.ErrorInfo);
                         this.OutputErrorReport(result.ErrorInfo);
                     }
@@ -378,18 +378,18 @@ namespace ZALSARIX.SecureSeven.Secure7
                 // set to 99 first so the exit code holds even if ErrorOutput then throws.
                 try
                 {
-                    mintResult = 99;
+                    mintResult = (int)MsgCode.SystemOtherErr;
                     result.RetValue = ProcResult.EResult.AbNormal;
                     result.ErrorInfo = new ErrorInfo("バッチ処理",
                                                      e.Message, comLine.InputFile,
-                                                     comLine.OutputDir, 99);
+                                                     comLine.OutputDir, (int)MsgCode.SystemOtherErr);
                     this.ErrorOutput(comLine, result);
                 }
                 catch{}
             }
             finally
             {
-                // Runs on every return path, including the early exits on Danger.
+                // Runs on every return path, including the early exits on AbNormal.
                 if (insFile != null)
                 {
                     insFile.Clear();
@@ -415,7 +415,7 @@ namespace ZALSARIX.SecureSeven.Secure7
         /// <param name="comLine">チェックするパラメタ</param>
         private ProcResult CheckParam(CommandLine comLine)
         {
-            // Checks every rule before returning, so a single Danger result with code 2 covers any
+            // Checks every rule before returning, so a single AbNormal result with code 2 covers any
             // combination of missing or bad parameters.
             ProcResult  result      = new ProcResult();             // 戻り値
             bool        blnCheck    = true;                         // パラメタチェックのエラーフラグ
@@ -453,7 +453,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 // Key numbers are accepted only from 1 to 99. "0", "100" and non-numeric text are
                 // all rejected.
                 if (intCheck < 1 ||
-                    intCheck > 99)
+                    intCheck > SysConst.cKeyNum)
                 {
                     blnCheck = false;
                 }
@@ -492,7 +492,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("対象チェック処理",
                                                  "パスの長さが許容範囲を超えている為、処理を行う事ができません。",
-                                                 strInputFile, string.Empty, 19);
+                                                 strInputFile, string.Empty, (int)MsgCode.RangeOver);
                 return result;
             }
             // ファイル・フォルダの存在チェック
@@ -502,7 +502,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("対象チェック処理",
                                                  "指定されたファイル・フォルダが存在しない為、処理を中断致しました。",
-                                                 strInputFile, string.Empty, 10);
+                                                 strInputFile, string.Empty, (int)MsgCode.FolderNotExist);
                 return result;
             }
             // 入力対象にファイルがいるかのチェック
@@ -541,7 +541,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     result.RetValue = ProcResult.EResult.AbNormal;
                     result.ErrorInfo = new ErrorInfo("対象チェック処理",
                                                      "指定パスに処理禁止フォルダを含んでいる為、処理を行うことができません。",
-                                                     strInputFile, string.Empty, 15);
+                                                     strInputFile, string.Empty, (int)MsgCode.HiddenDirPath);
                     return result;
                 }
             }
@@ -554,7 +554,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("対象チェック処理",
                                                  "ネットワーク上の共有フォルダは指定できません。",
-                                                 strInputFile, string.Empty, 17);
+                                                 strInputFile, string.Empty, (int)MsgCode.SharedPath);
                 return result;
             }
 
@@ -577,7 +577,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("出力先チェック処理",
                                                  "パスの長さが許容範囲を超えている為、処理を行う事ができません。",
-                                                 string.Empty, strOutputDir, 19);
+                                                 string.Empty, strOutputDir, (int)MsgCode.RangeOver);
                 return result;
             }
             // ディレクトリの存在チェック
@@ -587,7 +587,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("出力先チェック処理",
                                                  "指定されたファイル・フォルダが存在しない為、処理を中断致しました。",
-                                                 string.Empty, strOutputDir, 10);
+                                                 string.Empty, strOutputDir, (int)MsgCode.FolderNotExist);
                 return result;
             }
             // 指定パスが処理禁止フォルダかをチェック
@@ -601,7 +601,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     result.RetValue = ProcResult.EResult.AbNormal;
                     result.ErrorInfo = new ErrorInfo("出力先チェック処理",
                                                      "指定パスに処理禁止フォルダを含んでいる為、処理を行うことができません。",
-                                                     string.Empty, strOutputDir, 15);
+                                                     string.Empty, strOutputDir, (int)MsgCode.HiddenDirPath);
                     return result;
                 }
             }
@@ -613,7 +613,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 result.RetValue = ProcResult.EResult.AbNormal;
                 result.ErrorInfo = new ErrorInfo("出力先チェック処理",
                                                  "ネットワーク上の共有フォルダは指定できません。",
-                                                 string.Empty, strOutputDir, 17);
+                                                 string.Empty, strOutputDir, (int)MsgCode.SharedPath);
                 return result;
             }
 

@@ -85,13 +85,13 @@ namespace ZALSARIX.SecureSeven.Secure7
             string strOutputDir = string.Empty;
             string strOutputFile = string.Empty;
             string strUpdateFileName = string.Empty;
-            byte[] blnBufRead = null;
-            byte[] blnBufUnCode = null;
-            Struct.COMMON_HEAD strCommonHead;
-            Struct.COM_FILE_HEAD strFileHead;
-            byte[] blnWkData = null;
+            byte[] bytBufRead = null;
+            byte[] bytBufUnCode = null;
+            Struct.COMMON_HEAD commonHead;
+            Struct.COM_FILE_HEAD fileHead;
+            byte[] bytWkData = null;
             FileInfo objInputFile = null;
-            byte[] blnWkBuf = null;
+            byte[] bytWkBuf = null;
             try
             {
 
@@ -115,7 +115,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 {
                     // エラー返却（パスの長さ）
                     objRet.RetValue = ProcResult.EResult.AbNormal;
-                    objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, 19);
+                    objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, (int)MsgCode.RangeOver);
                     return objRet;
                 }
 
@@ -127,7 +127,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 {
                     // エラー返却（ファイルデータ不正）
                     objRet.RetValue = ProcResult.EResult.AbNormal;
-                    objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "ファイルデータが不正の為、処理を中断致しました。", strInputFile, "", 20);
+                    objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "ファイルデータが不正の為、処理を中断致しました。", strInputFile, "", (int)MsgCode.FileNotKeyFormat);
                     return objRet;
                 }
 
@@ -135,50 +135,50 @@ namespace ZALSARIX.SecureSeven.Secure7
                 using (var objRead = new FileStream(strInputFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
 
-                    long intWholeTotal = 0;
+                    long lngWholeTotal = 0;
                     int intBufSize = 0;
                     int intReadSize = 0;
-                    long intReadTotal = 0;
+                    long lngReadTotal = 0;
                     int intMemSize = 0;
 
-                    // intReadTotal starts at the full file length, and each header read subtracts
+                    // lngReadTotal starts at the full file length, and each header read subtracts
                     // from it. What remains after both headers is exactly the encrypted body
                     // handled by the loop below.
-                    intWholeTotal = objRead.Length;
+                    lngWholeTotal = objRead.Length;
                     intBufSize = 0;
                     intReadSize = 0;
-                    intReadTotal = intWholeTotal;
+                    lngReadTotal = lngWholeTotal;
                     intMemSize = 0;
 
                     // ファイルサイズ確認
-                    if ((intWholeTotal < (Struct.GetCommonHeadSize() + Struct.GetFileHeadSize())))
+                    if ((lngWholeTotal < (Struct.GetCommonHeadSize() + Struct.GetFileHeadSize())))
                     {
                         // エラー返却（ファイルデータ不正）
                         objRet.RetValue = ProcResult.EResult.AbNormal;
-                        objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "ファイルデータが不正の為、処理を中断致しました。", strInputFile, "", 20);
+                        objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "ファイルデータが不正の為、処理を中断致しました。", strInputFile, "", (int)MsgCode.FileNotKeyFormat);
                         return objRet;
                     }
 
                     // レコードサイズ、ファイルヘッダサイズ分データ取得
                     intBufSize = Struct.GetCommonHeadSize();
-                    blnWkData = new byte[intBufSize];
-                    intReadSize = objRead.Read(blnWkData, 0, intBufSize);
-                    intReadTotal = intReadTotal - intReadSize;
+                    bytWkData = new byte[intBufSize];
+                    intReadSize = objRead.Read(bytWkData, 0, intBufSize);
+                    lngReadTotal = lngReadTotal - intReadSize;
 
                     // 共通ファイルヘッダへ変換
-                    strCommonHead = Struct.ConvBytesToCommonHead(blnWkData);
+                    commonHead = Struct.ConvBytesToCommonHead(bytWkData);
 
                     // ファイルデータを判断
-                    if (!"TNF".Equals(new string(strCommonHead.FileKind)))
+                    if (!"TNF".Equals(new string(commonHead.FileKind)))
                     {
                         // エラー返却（ファイルデータ不正）
                         objRet.RetValue = ProcResult.EResult.AbNormal;
-                        objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "ファイルデータが不正の為、処理を中断致しました。", strInputFile, "", 20);
+                        objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "ファイルデータが不正の為、処理を中断致しました。", strInputFile, "", (int)MsgCode.FileNotKeyFormat);
                         return objRet;
                     }
 
                     // バージョン整合性の確認
-                    if ((strCommonHead.Ver[0] < 2))
+                    if ((commonHead.Ver[0] < 2))
                     {
                         // エラー返却（バージョン不一致）
                         objRet.RetValue = ProcResult.EResult.AbNormal;
@@ -188,20 +188,20 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                     // ファイルヘッダサイズ分データ取得
                     intBufSize = Struct.GetFileHeadSize();
-                    blnWkData = new byte[intBufSize];
-                    intReadSize = objRead.Read(blnWkData, 0, intBufSize);
-                    intReadTotal = intReadTotal - intReadSize;
+                    bytWkData = new byte[intBufSize];
+                    intReadSize = objRead.Read(bytWkData, 0, intBufSize);
+                    lngReadTotal = lngReadTotal - intReadSize;
 
                     // ファイルヘッダへ変換
-                    strFileHead = Struct.ConvBytesToFileHead(blnWkData);
+                    fileHead = Struct.ConvBytesToFileHead(bytWkData);
 
                     // 暗号化キー確認
-                    if ((DataCode.GetRecodeByte(strFileHead.ConvChk, strKey, ref blnWkBuf) == true))
+                    if ((DataCode.GetRecodeByte(fileHead.ConvChk, strKey, ref bytWkBuf) == true))
                     {
                         // The ConvChk field from the header, decrypted with the supplied key, must
                         // give this exact 12-byte ASCII text, trailing spaces included. A wrong
                         // key fails here, before any output file is opened or truncated.
-                        if (!"ZALSARIX    ".Equals(System.Text.Encoding.ASCII.GetString(blnWkBuf)))
+                        if (!"ZALSARIX    ".Equals(System.Text.Encoding.ASCII.GetString(bytWkBuf)))
                         {
                             // エラー返却（キー不一致）
                             objRet.RetValue = ProcResult.EResult.AbNormal;
@@ -284,7 +284,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 {
                                     // エラー返却（フルパスチェック）
                                     objRet.RetValue = ProcResult.EResult.AbNormal;
-                                    objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, 19);
+                                    objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, (int)MsgCode.RangeOver);
                                     return objRet;
                                 }
                             }
@@ -293,8 +293,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     }
 
                     // 空き容量確認
-                    ulong ukDataSize = (ulong)strFileHead.DataSize;
-                    if (FileUtils.GetFreeByte(strOutputDir) < ukDataSize)
+                    if (FileUtils.GetFreeByte(strOutputDir) < (ulong)fileHead.DataSize)
                     {
                         // エラー返却
                         objRet.RetValue = ProcResult.EResult.AbNormal;
@@ -309,14 +308,14 @@ namespace ZALSARIX.SecureSeven.Secure7
                         // tracked in whole megabytes instead, so a 5 GB file gives a maximum of
                         // about 5120 rather than an overflowing cast. The Value updates in the
                         // loop must use the same unit.
-                        if ((intWholeTotal > Int32.MaxValue))
+                        if ((lngWholeTotal > Int32.MaxValue))
                         {
                             // 1MBあたりの表示
-                            mfrmPrg.prgFile.Maximum = (int)(intWholeTotal / 1024 / 1024);
+                            mfrmPrg.prgFile.Maximum = (int)(lngWholeTotal / 1024 / 1024);
                         }
                         else
                         {
-                            mfrmPrg.prgFile.Maximum = (int)intWholeTotal;
+                            mfrmPrg.prgFile.Maximum = (int)lngWholeTotal;
                         }
                         mfrmPrg.prgFile.Value = 0;
 
@@ -335,40 +334,40 @@ namespace ZALSARIX.SecureSeven.Secure7
                     {
 
                         // 復号ファイルの書き込み
-                        while (intReadTotal > 0)
+                        while (lngReadTotal > 0)
                         {
-                            // intReadTotal is a long, so it is capped at Int32.MaxValue before the
+                            // lngReadTotal is a long, so it is capped at Int32.MaxValue before the
                             // narrowing cast. Math.Min then limits each chunk to 1 MiB. For
                             // example, with 3,500,000 bytes left the chunks are 1048576, 1048576,
                             // 1048576 and 354272.
-                            if ((intReadTotal > Int32.MaxValue))
+                            if ((lngReadTotal > Int32.MaxValue))
                             {
                                 intMemSize = Int32.MaxValue;
                             }
                             else
                             {
-                                intMemSize = (int)intReadTotal;
+                                intMemSize = (int)lngReadTotal;
                             }
 
                             // 使用メモリの設定
                             intBufSize = Math.Min(1048576, intMemSize);
 
                             // 復号ファイルの取得
-                            if ((blnBufRead == null) || (blnBufRead.Length != intBufSize))
+                            if ((bytBufRead == null) || (bytBufRead.Length != intBufSize))
                             {
-                                blnBufRead = new byte[intBufSize];
+                                bytBufRead = new byte[intBufSize];
                             }
-                            intReadSize = objRead.Read(blnBufRead, 0, intBufSize);
-                            intReadTotal = intReadTotal - intReadSize;
+                            intReadSize = objRead.Read(bytBufRead, 0, intBufSize);
+                            lngReadTotal = lngReadTotal - intReadSize;
 
                             // 読み込み中にファイルが短くなった場合は、読み込みエラー
                             if ((intReadSize != intBufSize)) { throw new EndOfStreamException("ファイルの読み込み中にファイルサイズが変わりました。"); }
 
                             // 復号
-                            if (DataCode.GetRecodeByte(blnBufRead, strKey, ref blnBufUnCode) == true)
+                            if (DataCode.GetRecodeByte(bytBufRead, strKey, ref bytBufUnCode) == true)
                             {
                                 // 出力ファイルに書き込み
-                                objWrite.Write(blnBufUnCode, 0, blnBufUnCode.Length);
+                                objWrite.Write(bytBufUnCode, 0, bytBufUnCode.Length);
                             }
                             else
                             {
@@ -381,20 +380,20 @@ namespace ZALSARIX.SecureSeven.Secure7
                             // 進捗状況画面の表示
                             if ((mblnBatchMode == false))
                             {
-                                if ((intWholeTotal > Int32.MaxValue))
+                                if ((lngWholeTotal > Int32.MaxValue))
                                 {
                                     // 1MBあたりの表示
-                                    mfrmPrg.prgFile.Value = (int)((intWholeTotal - intReadTotal) / 1024 / 1024);
+                                    mfrmPrg.prgFile.Value = (int)((lngWholeTotal - lngReadTotal) / 1024 / 1024);
                                 }
                                 else
                                 {
-                                    mfrmPrg.prgFile.Value = (int)(intWholeTotal - intReadTotal);
+                                    mfrmPrg.prgFile.Value = (int)(lngWholeTotal - lngReadTotal);
                                 }
                                 // The percentage is worked out in long arithmetic before display.
                                 // For example, 750000 of 1000000 bytes done gives 75.
-                                // intWholeTotal is at least the two header sizes here, so it is
+                                // lngWholeTotal is at least the two header sizes here, so it is
                                 // never zero.
-                                mfrmPrg.lblFile.Text = string.Format("{0}({1}％)", strFileName, ((intWholeTotal - intReadTotal) * 100 / intWholeTotal));
+                                mfrmPrg.lblFile.Text = string.Format("{0}({1}％)", strFileName, ((lngWholeTotal - lngReadTotal) * 100 / lngWholeTotal));
                                 // プログレスバーのキャンセル確認
                                 if ((mfrmPrg.ProcCancel == true))
                                 {
@@ -418,9 +417,9 @@ namespace ZALSARIX.SecureSeven.Secure7
                 }
 
                 // 作成日時、更新日時、属性を設定
-                System.IO.File.SetCreationTime(strOutputFile, DateTime.FromFileTime(strFileHead.FileCreTime));
-                System.IO.File.SetLastWriteTime(strOutputFile, DateTime.FromFileTime(strFileHead.FileUpdTime));
-                System.IO.File.SetAttributes(strOutputFile, (System.IO.FileAttributes)strFileHead.FileAttr);
+                System.IO.File.SetCreationTime(strOutputFile, DateTime.FromFileTime(fileHead.FileCreTime));
+                System.IO.File.SetLastWriteTime(strOutputFile, DateTime.FromFileTime(fileHead.FileUpdTime));
+                System.IO.File.SetAttributes(strOutputFile, (System.IO.FileAttributes)fileHead.FileAttr);
 
                 // プログレスバー100％表示
                 if ((mblnBatchMode == false))
@@ -447,7 +446,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // パスの長さエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, 19);
+                objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, (int)MsgCode.RangeOver);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
@@ -455,7 +454,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // ファイルアクセスエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, 12);
+                objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, (int)MsgCode.FileAccessErr);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
@@ -463,7 +462,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // ファイルアクセスエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, 12);
+                objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, (int)MsgCode.FileAccessErr);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
@@ -471,7 +470,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // 復号処理でエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, 99);
+                objRet.ErrorInfo = new ErrorInfo("ファイル復号処理", exp.Message, strInputFile, strOutputFile, (int)MsgCode.SystemOtherErr);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
@@ -479,17 +478,17 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // Only the local references are cleared here. The stream itself is closed by its
                 // using block.
-                if ((blnBufRead != null))
+                if ((bytBufRead != null))
                 {
-                    blnBufRead = null;
+                    bytBufRead = null;
                 }
-                if ((blnBufUnCode != null))
+                if ((bytBufUnCode != null))
                 {
-                    blnBufUnCode = null;
+                    bytBufUnCode = null;
                 }
-                if ((blnWkData != null))
+                if ((bytWkData != null))
                 {
-                    blnWkData = null;
+                    bytWkData = null;
                 }
                 if ((objInputFile != null))
                 {
@@ -536,7 +535,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         {
                             // エラー返却（パスの長さ）
                             objRet.RetValue = ProcResult.EResult.AbNormal;
-                            objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputPath, 19);
+                            objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputPath, (int)MsgCode.RangeOver);
                             return objRet;
                         }
 
@@ -563,7 +562,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         // 暗号化ファイルの復号
                         objRet = FileReCode(lstInputS7[i], strOutputPath, strKey, false, ref blnUpdate);
 
-                        // A skipped file also returns ENomal, so the loop moves on. An error or a
+                        // A skipped file also returns Normal, so the loop moves on. An error or a
                         // cancel ends the whole folder run.
                         if ((objRet.RetValue == ProcResult.EResult.Normal))
                         {
@@ -586,7 +585,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         {
                             // エラー返却（パスの長さ）
                             objRet.RetValue = ProcResult.EResult.AbNormal;
-                            objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputPath, 19);
+                            objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputPath, (int)MsgCode.RangeOver);
                             return objRet;
                         }
 
@@ -651,7 +650,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     {
                         // エラー返却（パスの長さ）
                         objRet.RetValue = ProcResult.EResult.AbNormal;
-                        objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputPath, 19);
+                        objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputPath, (int)MsgCode.RangeOver);
                         return objRet;
                     }
                     // 出力フォルダの存在確認
@@ -691,7 +690,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // 復号処理でエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", exp.Message, strInputDir, strOutputDir, 99);
+                objRet.ErrorInfo = new ErrorInfo("フォルダ復号処理", exp.Message, strInputDir, strOutputDir, (int)MsgCode.SystemOtherErr);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
@@ -705,74 +704,74 @@ namespace ZALSARIX.SecureSeven.Secure7
         internal ProcResult Unzip(string strZipFile, string strOutputDir, ref bool blnUpdate)
         {
             ProcResult objRet = new ProcResult();
-            Struct.COMMON_HEAD strCommonHeadRead;
-            Struct.ZIP_FILE_DATA strZipFileData;
+            Struct.COMMON_HEAD commonHeadRead;
+            Struct.ZIP_FILE_DATA zipFileData;
             string strFileName = string.Empty;
-            byte[] blnFileNameRead = null;
-            byte[] blnFileHeadRead = null;
-            byte[] blnFileDataRead = null;
+            byte[] bytFileNameRead = null;
+            byte[] bytFileHeadRead = null;
+            byte[] bytFileDataRead = null;
             string strOutputFile = string.Empty;
             string strOutputFileOnly = string.Empty;
             string strOutputDirOnly = string.Empty;
-            byte[] blnBufRead = null;
+            byte[] bytBufRead = null;
             try
             {
 
-                blnFileHeadRead = new byte[Struct.GetCommonHeadSize()];
-                blnFileDataRead = new byte[Struct.GetZipDataSize()];
+                bytFileHeadRead = new byte[Struct.GetCommonHeadSize()];
+                bytFileDataRead = new byte[Struct.GetZipDataSize()];
 
                 // 非圧縮ファイルの展開
                 using (var objRead = new FileStream(strZipFile, FileMode.Open))
                 {
-                    using (var objUnGzip = new Lz4Net.Lz4DecompressionStream(objRead, true))
+                    using (var objUnzip = new Lz4Net.Lz4DecompressionStream(objRead, true))
                     {
 
                         // 共通ヘッダ分データ取得
-                        if ((ReadFull(objUnGzip, blnFileHeadRead) > 0))
+                        if ((ReadFull(objUnzip, bytFileHeadRead) > 0))
                         {
 
                             // 共通ファイルヘッダへ変換
-                            strCommonHeadRead = Struct.ConvBytesToCommonHead(blnFileHeadRead);
+                            commonHeadRead = Struct.ConvBytesToCommonHead(bytFileHeadRead);
 
                             // ファイルデータを判断
-                            if (!"ZIP".Equals(new string(strCommonHeadRead.FileKind)))
+                            if (!"ZIP".Equals(new string(commonHeadRead.FileKind)))
                             {
                                 // エラー返却（ファイルデータ不正）
                                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                                objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, "", 20);
+                                objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, "", (int)MsgCode.FileNotKeyFormat);
                                 return objRet;
                             }
                         }
 
                         // ヘッダ部を取得
-                        while ((ReadFull(objUnGzip, blnFileDataRead) > 0))
+                        while ((ReadFull(objUnzip, bytFileDataRead) > 0))
                         {
 
                             // ZIPファイルデータ構造体へ変換
-                            strZipFileData = Struct.ConvBytesToZipData(blnFileDataRead);
+                            zipFileData = Struct.ConvBytesToZipData(bytFileDataRead);
 
                             // ファイル名取得
-                            blnFileNameRead = new byte[strZipFileData.FileNameSize];
-                            ReadFull(objUnGzip, blnFileNameRead);
+                            bytFileNameRead = new byte[zipFileData.FileNameSize];
+                            ReadFull(objUnzip, bytFileNameRead);
                             // Entry names are stored in code page 932 (Shift_JIS) and must be
                             // decoded with the same code page.
-                            strFileName = System.Text.Encoding.GetEncoding(932).GetString(blnFileNameRead);
+                            strFileName = System.Text.Encoding.GetEncoding(932).GetString(bytFileNameRead);
 
                             // FileType "1" marks a file entry. Any other value is treated as a
                             // folder entry.
-                            if (("1".Equals(new string(strZipFileData.FileType))))
+                            if (("1".Equals(new string(zipFileData.FileType))))
                             {
                                 // ファイル名の作成
-                                long intWholeTotal = 0;
+                                long lngWholeTotal = 0;
                                 int intBufSize = 0;
                                 int intReadSize = 0;
-                                long intReadTotal = 0;
+                                long lngReadTotal = 0;
                                 int intMemSize = 0;
 
-                                intWholeTotal = strZipFileData.DataSize;
+                                lngWholeTotal = zipFileData.DataSize;
                                 intBufSize = 0;
                                 intReadSize = 0;
-                                intReadTotal = intWholeTotal;
+                                lngReadTotal = lngWholeTotal;
                                 intMemSize = 0;
                                 strOutputFile = Path.Combine(strOutputDir, strFileName);
 
@@ -781,7 +780,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 {
                                     // エラー返却（ファイルデータ不正）
                                     objRet.RetValue = ProcResult.EResult.AbNormal;
-                                    objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, strOutputDir, 20);
+                                    objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, strOutputDir, (int)MsgCode.FileNotKeyFormat);
                                     return objRet;
                                 }
 
@@ -790,7 +789,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 {
                                     // エラー返却（パスの長さ）
                                     objRet.RetValue = ProcResult.EResult.AbNormal;
-                                    objRet.ErrorInfo = new ErrorInfo("解凍処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputDir, 19);
+                                    objRet.ErrorInfo = new ErrorInfo("解凍処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputDir, (int)MsgCode.RangeOver);
                                     return objRet;
                                 }
 
@@ -844,10 +843,10 @@ namespace ZALSARIX.SecureSeven.Secure7
                                                     case SysConst.EMSG_Return.clsNo:
                                                         // 同一ファイルあり時はスキップ
                                                         mlstSkipFile.Add(strOutputFile);
-                                                        blnBufRead = new byte[1048576];
-                                                        while (intReadTotal > 0 && (intReadSize = objUnGzip.Read(blnBufRead, 0, (int)Math.Min(blnBufRead.Length, intReadTotal))) > 0)
+                                                        bytBufRead = new byte[1048576];
+                                                        while (lngReadTotal > 0 && (intReadSize = objUnzip.Read(bytBufRead, 0, (int)Math.Min(bytBufRead.Length, lngReadTotal))) > 0)
                                                         {
-                                                            intReadTotal = intReadTotal - intReadSize;
+                                                            lngReadTotal = lngReadTotal - intReadSize;
                                                         }
                                                         continue;
                                                     case SysConst.EMSG_Return.clsUpdateAll:
@@ -868,7 +867,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                             {
                                                 // エラー返却（フルパスチェック）
                                                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                                                objRet.ErrorInfo = new ErrorInfo("解凍処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputDir, 19);
+                                                objRet.ErrorInfo = new ErrorInfo("解凍処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", "", strOutputDir, (int)MsgCode.RangeOver);
                                                 return objRet;
                                             }
                                         }
@@ -877,8 +876,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 }
 
                                 // 空き容量確認
-                                ulong ukDataSize = (ulong)strZipFileData.DataSize;
-                                if (FileUtils.GetFreeByte(strOutputDir) < ukDataSize)
+                                if (FileUtils.GetFreeByte(strOutputDir) < (ulong)zipFileData.DataSize)
                                 {
                                     // エラー返却
                                     objRet.RetValue = ProcResult.EResult.AbNormal;
@@ -899,14 +897,14 @@ namespace ZALSARIX.SecureSeven.Secure7
                                     // 進捗状況画面の表示
                                     if ((mblnBatchMode == false))
                                     {
-                                        if ((intWholeTotal > Int32.MaxValue))
+                                        if ((lngWholeTotal > Int32.MaxValue))
                                         {
                                             // 1MBあたりの表示
-                                            mfrmPrg.prgFile.Maximum = (int)(intWholeTotal / 1024 / 1024);
+                                            mfrmPrg.prgFile.Maximum = (int)(lngWholeTotal / 1024 / 1024);
                                         }
                                         else
                                         {
-                                            mfrmPrg.prgFile.Maximum = (int)intWholeTotal;
+                                            mfrmPrg.prgFile.Maximum = (int)lngWholeTotal;
                                         }
                                         mfrmPrg.prgFile.Value = 0;
 
@@ -915,50 +913,50 @@ namespace ZALSARIX.SecureSeven.Secure7
                                     }
 
                                     // ファイルの書き込み
-                                    while (intReadTotal > 0)
+                                    while (lngReadTotal > 0)
                                     {
-                                        if ((intReadTotal > Int32.MaxValue))
+                                        if ((lngReadTotal > Int32.MaxValue))
                                         {
                                             intMemSize = Int32.MaxValue;
                                         }
                                         else
                                         {
-                                            intMemSize = (int)intReadTotal;
+                                            intMemSize = (int)lngReadTotal;
                                         }
 
                                         // 使用メモリの設定
                                         intBufSize = Math.Min(1048576, intMemSize);
 
                                         // ファイルデータの取得
-                                        blnBufRead = new byte[intBufSize];
-                                        intReadSize = objUnGzip.Read(blnBufRead, 0, intBufSize);
-                                        intReadTotal = intReadTotal - intReadSize;
+                                        bytBufRead = new byte[intBufSize];
+                                        intReadSize = objUnzip.Read(bytBufRead, 0, intBufSize);
+                                        lngReadTotal = lngReadTotal - intReadSize;
 
                                         // データが途中で終わっている場合
                                         if ((intReadSize == 0))
                                         {
                                             // エラー返却（ファイルデータ不正）
                                             objRet.RetValue = ProcResult.EResult.AbNormal;
-                                            objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, strOutputDir, 20);
+                                            objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, strOutputDir, (int)MsgCode.FileNotKeyFormat);
                                             return objRet;
                                         }
 
                                         // 出力ファイルに書き込み
-                                        objWrite.Write(blnBufRead, 0, intReadSize);
+                                        objWrite.Write(bytBufRead, 0, intReadSize);
 
                                         // 進捗状況画面の表示
                                         if ((mblnBatchMode == false))
                                         {
-                                            if ((intWholeTotal > Int32.MaxValue))
+                                            if ((lngWholeTotal > Int32.MaxValue))
                                             {
                                                 // 1MBあたりの表示
-                                                mfrmPrg.prgFile.Value = (int)((intWholeTotal - intReadTotal) / 1024 / 1024);
+                                                mfrmPrg.prgFile.Value = (int)((lngWholeTotal - lngReadTotal) / 1024 / 1024);
                                             }
                                             else
                                             {
-                                                mfrmPrg.prgFile.Value = (int)(intWholeTotal - intReadTotal);
+                                                mfrmPrg.prgFile.Value = (int)(lngWholeTotal - lngReadTotal);
                                             }
-                                            mfrmPrg.lblFile.Text = string.Format("{0}({1}％)", strOutputFileOnly, ((intWholeTotal - intReadTotal) * 100 / intWholeTotal));
+                                            mfrmPrg.lblFile.Text = string.Format("{0}({1}％)", strOutputFileOnly, ((lngWholeTotal - lngReadTotal) * 100 / lngWholeTotal));
                                             // プログレスバーのキャンセル確認
                                             if ((mfrmPrg.ProcCancel == true))
                                             {
@@ -983,9 +981,9 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 }
 
                                 // 作成日時、更新日時、属性を設定
-                                System.IO.File.SetCreationTime(strOutputFile, DateTime.FromFileTime(strZipFileData.FileCreTime));
-                                System.IO.File.SetLastWriteTime(strOutputFile, DateTime.FromFileTime(strZipFileData.FileUpdTime));
-                                System.IO.File.SetAttributes(strOutputFile, (System.IO.FileAttributes)strZipFileData.FileAttr);
+                                System.IO.File.SetCreationTime(strOutputFile, DateTime.FromFileTime(zipFileData.FileCreTime));
+                                System.IO.File.SetLastWriteTime(strOutputFile, DateTime.FromFileTime(zipFileData.FileUpdTime));
+                                System.IO.File.SetAttributes(strOutputFile, (System.IO.FileAttributes)zipFileData.FileAttr);
 
                                 // プログレスバー100％表示
                                 if ((mblnBatchMode == false))
@@ -1015,7 +1013,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 {
                                     // エラー返却（ファイルデータ不正）
                                     objRet.RetValue = ProcResult.EResult.AbNormal;
-                                    objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, strOutputDir, 20);
+                                    objRet.ErrorInfo = new ErrorInfo("解凍処理", "ファイルデータが不正の為、処理を中断致しました。", strZipFile, strOutputDir, (int)MsgCode.FileNotKeyFormat);
                                     return objRet;
                                 }
 
@@ -1036,7 +1034,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                                 }
 
                                 // 属性を設定
-                                System.IO.File.SetAttributes(strOutputFile, (System.IO.FileAttributes)strZipFileData.FileAttr);
+                                System.IO.File.SetAttributes(strOutputFile, (System.IO.FileAttributes)zipFileData.FileAttr);
 
                                 // プログレスバー100％表示
                                 if ((mblnBatchMode == false))
@@ -1065,7 +1063,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // パスの長さエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputFile, 19);
+                objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputFile, (int)MsgCode.RangeOver);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
@@ -1073,7 +1071,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // ファイルアクセスエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputFile, 12);
+                objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputFile, (int)MsgCode.FileAccessErr);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
@@ -1081,7 +1079,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // ファイルアクセスエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputFile, 12);
+                objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputFile, (int)MsgCode.FileAccessErr);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
@@ -1089,27 +1087,27 @@ namespace ZALSARIX.SecureSeven.Secure7
             {
                 // 解凍処理でエラー
                 objRet.RetValue = ProcResult.EResult.AbNormal;
-                objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputDir, 99);
+                objRet.ErrorInfo = new ErrorInfo("解凍処理", exp.Message, strZipFile, strOutputDir, (int)MsgCode.SystemOtherErr);
                 objRet.ErrorInfo.Ex = exp;
                 return objRet;
             }
             finally
             {
-                if ((blnFileNameRead != null))
+                if ((bytFileNameRead != null))
                 {
-                    blnFileNameRead = null;
+                    bytFileNameRead = null;
                 }
-                if ((blnFileHeadRead != null))
+                if ((bytFileHeadRead != null))
                 {
-                    blnFileHeadRead = null;
+                    bytFileHeadRead = null;
                 }
-                if ((blnFileDataRead != null))
+                if ((bytFileDataRead != null))
                 {
-                    blnFileDataRead = null;
+                    bytFileDataRead = null;
                 }
-                if ((blnBufRead != null))
+                if ((bytBufRead != null))
                 {
-                    blnBufRead = null;
+                    bytBufRead = null;
                 }
                 // Forces a collection after unpacking, since each 1 MiB chunk buffer is allocated
                 // anew in the loop.

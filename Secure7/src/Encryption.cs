@@ -170,7 +170,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 if (strOutputFile.Length > 256)
                 {
                     objRslt.RetValue = ProcResult.EResult.AbNormal;
-                    objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, 19);
+                    objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, (int)MsgCode.RangeOver);
                     return objRslt;
                 }
 
@@ -250,8 +250,8 @@ namespace ZALSARIX.SecureSeven.Secure7
 
                                 // 閉じる
                                 case SysConst.EMSG_Return.clsCancel:
-                                    // Closing the dialog is reported as Canceled, while the stop
-                                    // button is reported as Ended, the same value a completed file
+                                    // Closing the dialog is reported as Stop, while the stop
+                                    // button is reported as Normal, the same value a completed file
                                     // returns.
                                     objRslt.RetValue = ProcResult.EResult.Stop;
                                     return objRslt;
@@ -263,7 +263,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         if (strOutputFile.Length > 256)
                         {
                             objRslt.RetValue = ProcResult.EResult.AbNormal;
-                            objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, 19);
+                            objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputFile, strOutputDir, (int)MsgCode.RangeOver);
                             return objRslt;
                         }
                     }
@@ -456,28 +456,28 @@ namespace ZALSARIX.SecureSeven.Secure7
             catch (PathTooLongException exPathTooLong)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", exPathTooLong.Message, strInputFile, strOutputDir, 19);
+                objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", exPathTooLong.Message, strInputFile, strOutputDir, (int)MsgCode.RangeOver);
                 objRslt.ErrorInfo.Ex = exPathTooLong;
                 return objRslt;
             }
             catch (IOException exIO)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", exIO.Message, strInputFile, strOutputDir, 12);
+                objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", exIO.Message, strInputFile, strOutputDir, (int)MsgCode.FileAccessErr);
                 objRslt.ErrorInfo.Ex = exIO;
                 return objRslt;
             }
             catch (UnauthorizedAccessException exUnautho)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", exUnautho.Message, strInputFile, strOutputDir, 12);
+                objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", exUnautho.Message, strInputFile, strOutputDir, (int)MsgCode.FileAccessErr);
                 objRslt.ErrorInfo.Ex = exUnautho;
                 return objRslt;
             }
             catch (Exception ex)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", ex.Message, strInputFile, strOutputDir, 99);
+                objRslt.ErrorInfo = new ErrorInfo("ファイル暗号処理", ex.Message, strInputFile, strOutputDir, (int)MsgCode.SystemOtherErr);
                 objRslt.ErrorInfo.Ex = ex;
                 return objRslt;
             }
@@ -566,7 +566,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     if (strOutDir.Length > 256)
                     {
                         objRslt.RetValue = ProcResult.EResult.AbNormal;
-                        objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", string.Empty, strOutDir, 19);
+                        objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", string.Empty, strOutDir, (int)MsgCode.RangeOver);
                         return objRslt;
                     }
 
@@ -608,7 +608,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     if (strOutDir.Length > 256)
                     {
                         objRslt.RetValue = ProcResult.EResult.AbNormal;
-                        objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", string.Empty, strOutDir, 19);
+                        objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", string.Empty, strOutDir, (int)MsgCode.RangeOver);
                         return objRslt;
                     }
                     if (!Directory.Exists(strOutDir))
@@ -642,7 +642,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             catch (Exception ex)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", ex.Message, strInputDir, strOutputDir, 99);
+                objRslt.ErrorInfo = new ErrorInfo("フォルダ暗号処理", ex.Message, strInputDir, strOutputDir, (int)MsgCode.SystemOtherErr);
                 objRslt.ErrorInfo.Ex = ex;
                 return objRslt;
             }
@@ -697,7 +697,7 @@ namespace ZALSARIX.SecureSeven.Secure7
             // ファイルサイズ
             long lngFileSize = 0;
             // 残りサイズ
-            long intRestSize = 0;
+            long lngRestSize = 0;
             // 変換サイズ
             int intConvSize = 0;
 
@@ -707,7 +707,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                 if (strZipFile.Length > 256)
                 {
                     objRslt.RetValue = ProcResult.EResult.AbNormal;
-                    objRslt.ErrorInfo = new ErrorInfo("圧縮処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputDir, strZipFile, 19);
+                    objRslt.ErrorInfo = new ErrorInfo("圧縮処理", "パスの長さが許容範囲を超えている為、処理を行う事ができません。", strInputDir, strZipFile, (int)MsgCode.RangeOver);
                     return objRslt;
                 }
 
@@ -808,7 +808,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                     intReadCount = 0;
 
                     //残りサイズと変換するサイズ初期化
-                    intRestSize = lngFileSize;
+                    lngRestSize = lngFileSize;
                     intConvSize = 0;
 
                     //バッチでなければファイルの進捗表示
@@ -836,16 +836,16 @@ namespace ZALSARIX.SecureSeven.Secure7
                     zipCompStream.Write(bytRelPath, 0, bytRelPath.Length);
 
                     //ファイルサイズがintより大きいとき修正
-                    while (intRestSize > 0)
+                    while (lngRestSize > 0)
                     {
                         //読込サイズを計算
-                        if (intRestSize > int.MaxValue)
+                        if (lngRestSize > int.MaxValue)
                         {
                             intConvSize = int.MaxValue;
                         }
                         else
                         {
-                            intConvSize = (int)intRestSize;
+                            intConvSize = (int)lngRestSize;
                         }
                         // Reads at most 1 MiB per pass, the same chunking as FileCode; a new
                         // buffer is allocated on every pass.
@@ -860,7 +860,7 @@ namespace ZALSARIX.SecureSeven.Secure7
                         if (intReadCount != intReadSize) { throw new EndOfStreamException("ファイルの読み込み中にファイルサイズが変わりました。"); }
 
                         //残りサイズ
-                        intRestSize = intRestSize - intReadCount;
+                        lngRestSize = lngRestSize - intReadCount;
 
                         //指定ファイルに出力
                         zipCompStream.Write(bytReadData, 0, bytReadData.Length);
@@ -870,14 +870,14 @@ namespace ZALSARIX.SecureSeven.Secure7
                         {
                             if (lngFileSize > int.MaxValue)
                             {
-                                mfrmPrg.prgFile.Value = (int)((lngFileSize - intRestSize) / 1024 / 1024);
+                                mfrmPrg.prgFile.Value = (int)((lngFileSize - lngRestSize) / 1024 / 1024);
                             }
                             else
                             {
-                                mfrmPrg.prgFile.Value = (int)(lngFileSize - intRestSize);
+                                mfrmPrg.prgFile.Value = (int)(lngFileSize - lngRestSize);
                             }
 
-                            mfrmPrg.lblFile.Text = string.Format("{0}({1}％)", strFileName, ((lngFileSize - intRestSize) * 100) / lngFileSize);
+                            mfrmPrg.lblFile.Text = string.Format("{0}({1}％)", strFileName, ((lngFileSize - lngRestSize) * 100) / lngFileSize);
 
                             //処理中断
                             if (mfrmPrg.ProcCancel)
@@ -976,28 +976,28 @@ namespace ZALSARIX.SecureSeven.Secure7
             catch (PathTooLongException exPathTooLong)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exPathTooLong.Message, strInputDir, strZipFile, 19);
+                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exPathTooLong.Message, strInputDir, strZipFile, (int)MsgCode.RangeOver);
                 objRslt.ErrorInfo.Ex = exPathTooLong;
                 return objRslt;
             }
             catch (IOException exIO)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exIO.Message, strInputDir, strZipFile, 12);
+                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exIO.Message, strInputDir, strZipFile, (int)MsgCode.FileAccessErr);
                 objRslt.ErrorInfo.Ex = exIO;
                 return objRslt;
             }
             catch (UnauthorizedAccessException exUnautho)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exUnautho.Message, strInputDir, strZipFile, 12);
+                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", exUnautho.Message, strInputDir, strZipFile, (int)MsgCode.FileAccessErr);
                 objRslt.ErrorInfo.Ex = exUnautho;
                 return objRslt;
             }
             catch (Exception ex)
             {
                 objRslt.RetValue = ProcResult.EResult.AbNormal;
-                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", ex.Message, strInputDir, strZipFile, 99);
+                objRslt.ErrorInfo = new ErrorInfo("圧縮処理", ex.Message, strInputDir, strZipFile, (int)MsgCode.SystemOtherErr);
                 objRslt.ErrorInfo.Ex = ex;
                 return objRslt;
             }

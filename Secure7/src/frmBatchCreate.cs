@@ -139,7 +139,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 			{
 				// All handlers log through mSysInfo. If SysInfo was never set, the catch block
 				// itself throws.
-				ErrorInfo ERR = new ErrorInfo("バッチ作成 画面起動時処理", ex.Message, "", "", 99);
+				ErrorInfo ERR = new ErrorInfo("バッチ作成 画面起動時処理", ex.Message, "", "", (int)MsgCode.SystemOtherErr);
 				this.mSysInfo.ErrLog.WriteLog(ERR);
 				MessageBox.Show(ex.Message, "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -160,7 +160,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 			}
 			catch(Exception ex)
 			{
-				ErrorInfo ERR = new ErrorInfo("バッチ作成 画面表示時処理", ex.Message, "", "", 99);
+				ErrorInfo ERR = new ErrorInfo("バッチ作成 画面表示時処理", ex.Message, "", "", (int)MsgCode.SystemOtherErr);
 				this.mSysInfo.ErrLog.WriteLog(ERR);
 				MessageBox.Show(ex.Message, "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -194,7 +194,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 			}
 			catch(Exception ex)
 			{
-				ErrorInfo ERR = new ErrorInfo("バッチ作成 参照ボタン押下時処理", ex.Message, "", "", 99);
+				ErrorInfo ERR = new ErrorInfo("バッチ作成 参照ボタン押下時処理", ex.Message, "", "", (int)MsgCode.SystemOtherErr);
 				this.mSysInfo.ErrLog.WriteLog(ERR);
 				MessageBox.Show(ex.Message, "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -232,7 +232,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 			}
 			catch(Exception ex)
 			{
-				ErrorInfo ERR = new ErrorInfo("バッチ作成 出力処理", ex.Message, "", "", 99);
+				ErrorInfo ERR = new ErrorInfo("バッチ作成 出力処理", ex.Message, "", "", (int)MsgCode.SystemOtherErr);
 				this.mSysInfo.ErrLog.WriteLog(ERR);
 				MessageBox.Show(ex.Message, "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -256,7 +256,7 @@ namespace ZALSARIX.SecureSeven.Secure7
 			}
 			catch(Exception ex)
 			{
-				ErrorInfo ERR = new ErrorInfo("バッチ作成 キャンセル処理", ex.Message, "", "", 99);
+				ErrorInfo ERR = new ErrorInfo("バッチ作成 キャンセル処理", ex.Message, "", "", (int)MsgCode.SystemOtherErr);
 				this.mSysInfo.ErrLog.WriteLog(ERR);
 				MessageBox.Show(ex.Message, "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
@@ -452,15 +452,15 @@ namespace ZALSARIX.SecureSeven.Secure7
 			// The batch is written in Shift_JIS so that Japanese characters in paths and file
 			// names read correctly under a Japanese console code page. The false argument
 			// overwrites any existing file of the same name without asking.
-			using (StreamWriter sr = new StreamWriter(strBatchFile, false, Encoding.GetEncoding("Shift_JIS")))
+			using (StreamWriter sw = new StreamWriter(strBatchFile, false, Encoding.GetEncoding("Shift_JIS")))
 			{
-				sr.WriteLine("@Echo Off");
-				sr.WriteLine("rem " + DateTime.Now.ToString("yyyy/MM/dd HH:mm") + " created");
-				sr.WriteLine();
-				sr.WriteLine(sb.ToString());
-				sr.WriteLine();
+				sw.WriteLine("@Echo Off");
+				sw.WriteLine("rem " + DateTime.Now.ToString("yyyy/MM/dd HH:mm") + " created");
+				sw.WriteLine();
+				sw.WriteLine(sb.ToString());
+				sw.WriteLine();
 				// Prints the tool's exit code so that an unattended run leaves a visible result.
-				sr.WriteLine("ECHO %ERRORLEVEL%");
+				sw.WriteLine("ECHO %ERRORLEVEL%");
 			}
 
 			MessageBox.Show("バッチファイル作成が完了しました。", "セキュアセブン", MessageBoxButtons.OK, MessageBoxIcon.Information);
